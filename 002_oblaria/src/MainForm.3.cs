@@ -486,15 +486,5 @@ namespace oblaria
 
         }
 
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
     }
 }

@@ -614,11 +614,6 @@ namespace oblaria {
         {
             return DateTime.UtcNow.ToString("yyyy-MM-dd H:mm:ss");
         }
-
-        private string GetUniqueBase64hash()
-        {
-            return ar_generate_salt(Guid.NewGuid().ToString() + GetDateTimeSQL_UtcNow());
-        }
         #endregion
         #region Files and Orientation
 
@@ -851,34 +846,6 @@ namespace oblaria {
             strRet += string.Format("{0:F2}", ostat) + " " + GS("sizevalue_MP");
 
             return strRet;
-        }
-
-        public static String ConvertDoubleToKbMbGbFormat(double bytes) {
-            if (bytes <= 999)
-                return bytes.ToString() + " " + Instance.GS("sizevalue_bytes");
-
-            if (bytes <= 999 * 1024.0)
-                return ThreeNonZeroDigits((double)bytes / 1024.0) + " " + Instance.GS("sizevalue_KB");
-
-            if (bytes <= 999 * 1048576.0)
-                return ThreeNonZeroDigits((double)bytes / 1048576.0) + " " + Instance.GS("sizevalue_MB");
-
-            if (bytes <= 999 * 1073741824.0)
-                return ThreeNonZeroDigits((double)bytes / 1073741824.0) + " " + Instance.GS("sizevalue_GB");
-
-            if (bytes <= 999 * 1099511627776.0)
-                return ThreeNonZeroDigits((double)bytes / 1099511627776.0) + " " + Instance.GS("sizevalue_TB");
-
-            if (bytes <= 999 * 1125899906842624.0)
-                return ThreeNonZeroDigits((double)bytes / 1125899906842624.0) + " " + Instance.GS("sizevalue_PB");
-
-            if (bytes <= 999 * 1152921504606847000.0)
-                return ThreeNonZeroDigits((double)bytes / 1152921504606847000.0) + " " + Instance.GS("sizevalue_EB");
-
-            if (bytes <= 999 * 1180591620717411300000.0)
-                return ThreeNonZeroDigits((double)bytes / 1180591620717411300000.0) + " " + Instance.GS("sizevalue_ZB");
-
-            return ThreeNonZeroDigits((double)bytes / 1208925819614629174706176.0) + " " + Instance.GS("sizevalue_YB");
         }
 
         static String ThreeNonZeroDigits(double value) {

@@ -18,15 +18,6 @@ namespace oblaria
         /// after an explicit invalidate or refresh.
         /// </summary>
         private const int WM_SETREDRAW = 11;
-
-        /// <summary>
-        /// ExactSpelling fits because GetSystemMetrics has no A or W variant, and no strings cross
-        /// this call, so CharSet has no effect. The enum goes across as its integer value, so every
-        /// DeviceMode member must equal the matching system metric index. A result of 0 means the
-        /// call failed or the index is unknown.
-        /// </summary>
-        [DllImport("user32.dll", ExactSpelling = true, CharSet = CharSet.Auto)]
-        public static extern int GetSystemMetrics(DeviceMode deviceMode);
         /// <summary>
         /// A plain int rather than a control, so any thread may write it. Copying it into a
         /// ProgressBar must happen on the UI thread and stay within that bar's Minimum..Maximum.
@@ -273,98 +264,6 @@ namespace oblaria
         #endregion
 
         #region DllImport
-        /// <summary>
-        /// Paired with WM_SETREDRAW. A bool parameter marshals as a 4-byte Win32 BOOL, so false and
-        /// true arrive as 0 and 1.
-        /// </summary>
-        [DllImport("user32.dll")]
-        public static extern int SendMessage(IntPtr hWnd, // handle to destination window
-        int wMsg, // message
-        bool wParam, //  first message parameter
-        int lParam // second message parameter
-
-        );
-
-        /// <summary>
-        /// The native library loads on the first call to any of its imports. If the DLL cannot be
-        /// found, that call throws DllNotFoundException. A DLL whose bitness differs from the
-        /// process fails with BadImageFormatException.
-        /// </summary>
-        [DllImport("CxImageFrame.dll")]
-        public static extern int Getint(int inint);
-
-        /// <summary>
-        /// On NT-based Windows, CharSet.Auto marshals strings as UTF-16, the same as the Unicode
-        /// declaration further down. String arguments are valid only for the duration of the call,
-        /// so native code must not keep their pointers after it returns. The returned IntPtr is a
-        /// raw GDI handle that the garbage collector never frees.
-        /// </summary>
-        [DllImport("CxImageFrame.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr GetAdaptationHbitmapOfImage(
-           IntPtr hdc, // handle to DC
-            IntPtr hBitmap, // handle to source bitmap
-            int koeff,
-            int rotation,
-            string Name1,
-            int rr1,
-            int rr2,
-            int rr3,
-            string license_key,
-            string special_hash
-           );
-
-        /// <summary>
-        /// The result comes back as a raw int, which C# will not convert to bool, so callers must
-        /// test it against explicit values.
-        /// </summary>
-        [DllImport("CxImageFrame.dll", CharSet = CharSet.Auto)]
-        public static extern int IsRegisteredFunction(string m_Key, string m_Hash);
-
-        [DllImport("CxImageFrame.dll", CharSet = CharSet.Auto)]
-        public static extern int IsValidKeyFunction(string Key, string Hash);
-
-        /// <summary>
-        /// The file name goes across as a UTF-16 pointer, so paths with characters outside the ANSI
-        /// code page reach the native side intact. The format enum travels as its integer, so its
-        /// members must keep the native numbering.
-        /// </summary>
-        [DllImport("CxImageFrame.dll", CharSet = CharSet.Unicode)]
-        public static extern IntPtr GetHbitmapOfFile2(
-           IntPtr hdc, // handle to DC
-            string filename,
-            ENUM_CXIMAGE_FORMATS format
-           );
-
-        /// <summary>
-        /// Both the input and the result are GDI bitmap handles. The caller still owns inbmp after
-        /// the call, and if the result is a different handle, both need releasing.
-        /// </summary>
-        [DllImport("CxImageFrame.dll")]
-        public static extern IntPtr GetResizedHbitmapOfImage(
-         IntPtr hdc, // handle to DC
-          IntPtr inbmp,
-          int newWidth,
-          int newHeight,
-          int typeOfResample
-         );
-
-        /// <summary>
-        /// Same signature as GetAdaptationHbitmapOfImage, but with CharSet.Unicode fixed, so the
-        /// strings are UTF-16 on every platform.
-        /// </summary>
-        [DllImport("CxImageFrame.dll", CharSet = CharSet.Unicode)]
-        public static extern IntPtr GetAdaptationHbitmapOfImage2(
-           IntPtr hdc, // handle to DC
-            IntPtr hBitmap, // handle to source bitmap
-            int koeff,
-            int rotation,
-            string Name1,
-            int rr1,
-            int rr2,
-            int rr3,
-            string license_key,
-            string special_hash
-           );
         #endregion
 
         #region Datafields
@@ -388,7 +287,6 @@ namespace oblaria
 
         private bool pressed_left_botton_on_grid;
         private bool pressed_right_botton_on_grid;
-        private string version_x86_or_x64;
 
         /// <summary>
         /// Initialised here, so never null after construction. Dictionary does not tolerate a write
@@ -397,7 +295,6 @@ namespace oblaria
         public Dictionary<int, SCellSimpleObj2> dict_SourceMiniCells2_simple = new Dictionary<int, SCellSimpleObj2>();
         public ArrayList array_SourceMiniCells2_FirstLevel_old = new ArrayList();
         public ArrayList array_SourceMiniCells2_FirstLevel_ids = new ArrayList();
-        public string specialpurchasestring;
         public bool specialversion = false;
         public bool id_enable = true;
         public bool profeatures = true;
@@ -426,10 +323,7 @@ namespace oblaria
         /// included, are 0.
         /// </summary>
         public Color backColor = new Color();
-
-        public int intRadiusOfDuplicates;
         public double doubleCorrectionOfFirstLevel = 1.0;
-        public int intSizeOfBoxOfPreviewImageInPixels;
 
         public int intSizeOfMinimalBlockOfSource = 5;
         public bool isRotatedImagesAreDuplacate = false;
@@ -447,7 +341,6 @@ namespace oblaria
 
         #region fortrial
         public int intTrialDaysTotal = 120;
-        public int intTrialDaysLeft;
         int intnumberofRuns;
 
         public bool boolIsProgramCanRun = false;
@@ -477,8 +370,6 @@ namespace oblaria
 
         public ArrayList cellImages_2x2Box = new ArrayList();
 
-        private int iRadius;
-
         private OutputImage[] OutputImages;
         private int[,] str;
 
@@ -499,19 +390,7 @@ namespace oblaria
         public int carci_of_selected_newid = -1;
         private double p3delitel = 1;
 
-        /// <summary>
-        /// Font and SolidBrush are IDisposable GDI+ objects. Replacing one without disposing it
-        /// holds its handle until finalisation.
-        /// </summary>
-        public Font drawFont;
-        public SolidBrush drawBrush;
-        public SolidBrush drawWhiteBrush;
-
         int numberOfFiles;
-        /// <summary>
-        /// Defaults to GraphicsUnit.World (value 0) until assigned.
-        /// </summary>
-        public GraphicsUnit units;
 
         public ArrayList QueueElementsArrayList = new ArrayList();
 
@@ -527,30 +406,19 @@ namespace oblaria
         /// </summary>
         static Mutex mainmutex = new Mutex();
 
-        /// <summary>
-        /// An Image holds a GDI+ resource, so dispose the old one before overwriting the reference.
-        /// Two threads must never read or draw the same Image at once, or GDI+ throws
-        /// InvalidOperationException ("Object is currently in use elsewhere"). The same applies to
-        /// every Image field below.
-        /// </summary>
-        public Image MainImage_1500_1500 = null;
-
         public string strImageName = "";
 
         private ThumbnailFrameLargeSahdow largeframe;
-        private bool flag1;
         private bool lowThreadIsBisy;
         private bool parametersChanged_MustRedraw;
         public bool parametersChanged_MustRedraw2;
         private bool boolIsGoodRenderImageShowed;
         private bool boolIsGoodRenderImageShowed2;
-        private bool boolFirstTime;
         public int intVIOId;
         private Image imgWorkedImage_forMainView;
         private int intCounterOfTicksAfterChanges;
         private int intCounterOfTicksAfterChanges2;
         public MultiLanguage ML;
-        private string strCurrentLanguage;
         /// <summary>
         /// Static, so one reference is shared by the whole process, holding whichever MainForm was
         /// stored last.
@@ -559,19 +427,6 @@ namespace oblaria
         public bool _Dragging;
         public int _DragSource;
         public Color colorBackColor;
-        public string algorithmhash;
-        public string special_hash;
-        public string master_image_size;
-        public string master_image_md5;
-        public string number_of_images;
-        public string iv;
-        public string notes;
-        public string license_key;
-        /// <summary>
-        /// No initializer, so it stays null until assigned, unlike the collections created with new
-        /// further up. The same holds for the other collection fields below.
-        /// </summary>
-        public ArrayList Folders;
         private int intnumberOfSelectedOriginals;
         /// <summary>
         /// Follows the same LIFO order and locking rule as stackForNewAddedFiles2.
@@ -598,11 +453,6 @@ namespace oblaria
         private Thread thread_8;
         private int intProcessorCount;
         public bool bool_Is4ThreadsFinishFlag;
-        public string strOfficialProgramVersion;
-        public string strForWaiterCurrentFileNameToAdd;
-        public string strForWaiterCurrentFolderNameToAdd;
-        public string strStatusOfCraationOfMosaic;
-        public string strStatusOfCraationOfMosaic3;
         /// <summary>
         /// Plain ints that any thread may write. Moving them into a ProgressBar must happen on the
         /// UI thread, with current kept within 0..max.
@@ -618,23 +468,18 @@ namespace oblaria
         private bool bool_Start_Segmentation;
         private bool bool_firstStart3;
         private bool bool_firstStart_sp;
-        public int intLastLevelSizeForView;
         /// <summary>
         /// The non-generic Queue is first-in first-out and not synchronised, so it needs one lock
         /// shared by every thread that enqueues or dequeues.
         /// </summary>
         public Queue queue;
         public int intGlobalSummOfCash;
-        public int id_of_selected_block_of_first_level;
-        public int int_sizeOfPreviews;
-        public int counter12345;
         public int counter0_false;
         public int counter0_true;
         public int counter2_show;
         public int counter2_notshow;
         public double[] arrayofMaxRaznost;
         public double[] coefficients2;
-        public Dictionary<int, SourceMiniCell> AllSourceBlocks_dict;
         public MasterImagePixel[] goodImages;
         public Image imgForPreview_Navigator;
         public Rectangle srcRect_Of_BaseBlock_OfOriginal;
@@ -644,64 +489,37 @@ namespace oblaria
         public bool flag_run_Update;
         public bool _shouldStop;
         public bool bool_stoptheThread1;
-        public int intLastLevelSizeForView_old;
-        public bool bool_CIvariants_Originals;
-        public bool bool_CIvariants_Mirror;
-        public bool bool_CIvariants_R90;
-        public bool bool_CIvariants_L90;
-        public bool bool_CIvariants_R180;
-        public int intCellImagesCnumber;
-        public int intMasterImageSizeInCells;
-        public int intLevels;
-        public int intLevels_temporary;
         public int intResizedMasterImageProportions_w;
         public int intResizedMasterImageProportions_h;
         public bool boolWatermarkCheckboxChecked;
         public bool bool_tree_renders_enable;
-        public int intSelectedTabPage;
         public bool flagTP;
         public int lastSelectedTab;
-        public bool bool_ShowPreviewThumbnail;
         public int tickforopenfile;
         public bool bool_firstImage_was_loaded;
         private Thread checkupdates;
         private int waitingcounter;
         private bool isShowWaiting;
         public ENUM_EXPORTMODES exportmode_global;
-        private bool must_make_grid;
         public int size_ax;
         public int size_by;
-        public int length1;
         public bool isPrioritet_size_ax;
-        private bool flag2;
         public int intTypeOfColorization;
         public int intLevelOfColorization;
         public bool boolIsOverlayParametersChanged;
-        public bool bool_flag_IsToUpdateLabelsColorOverlay;
         private Thread thread_Draw;
         public bool bool_istthread_Drawworking;
         public int counter_of_clearmemory;
-        public bool canredraw;
-        public bool bool_clearbackground;
         private MainForm.SetUlRichTextBoxDelegate1 ulSetRichTextBoxDelegate1;
         public bool b_tablet_mode;
-        public bool b_tablet_mode_old;
-        public bool desktop;
         public long collage_id;
         public bool cell_images_collected;
-        public string grid_type;
-        public int maxLevel;
         private bool is_split_cell;
         private IniFileWorker iniFileWorker_InitParams;
         private IniFileWorker iniFileWorker_Options;
         public bool isTheProgramRunTheFirstTime;
-        public string global_strLastSelectedFolder;
-        public string global_strLastSelectedFolderOther;
-        public string global_strLastSelectedFolderForExport;
         public Thread loading_thread;
         private bool isItAllOk;
-        public string strTagOfOctiveDocument;
-        private bool m_bSaveLayout;
         public DataModel_Local1 dm_local;
         public static readonly object localLockerForThumbNailCreation = new object();
         public static readonly object localLockerForArrayList = new object();
@@ -716,66 +534,19 @@ namespace oblaria
         private static readonly object countLock_JPG = new object();
         private static readonly object countLock7 = new object();
         private static readonly object locker_forResizer = new object();
-        public bool boolIsThisFirstImageLoading;
         public bool boolIsMustShowLoadingPicture;
         public bool boolIsThreadRuning;
         public bool boolIsPreparePreviewThreadRuning;
-        private string[] allSuportedExtensions;
-        public string CurrentConfiguration;
-        private string strCurrentFullNameOfFileOrDir;
-        public string strCurrentDirectoryOfEXELocation2;
-        public string strCurrentDirectory;
         private int intIndexOfFileOfCurrentDirectory;
         private bool isInsOn;
         private double temp_currentZoomFactor;
         public ArrayList AllFilesOfCurrentDirArray;
         private int iNumberOfFiles;
-        /// <summary>
-        /// Static, so every MainForm shares these extension lists. Each one is null until assigned.
-        /// </summary>
-        public static IList ext_ALLSUPPORTEDFORMATS;
-        public static IList ext_BMP;
-        public static IList ext_GIF;
-        public static IList ext_JPG;
-        public static IList ext_PNG;
-        public static IList ext_ICO;
-        public static IList ext_TIF;
-        public static IList ext_TGA;
-        public static IList ext_PCX;
-        public static IList ext_WBMP;
-        public static IList ext_WMF;
-        public static IList ext_JP2;
-        public static IList ext_JPC;
-        public static IList ext_PGX;
-        public static IList ext_PNM;
-        public static IList ext_RAS;
-        public static IList ext_MNG;
-        public static IList ext_SKA;
-        public static IList ext_RAW;
-        private Color xp_palette_color_light1;
-        private Color xp_palette_color_light2;
-        private Color xp_palette_color_light3;
-        private Color xp_palette_color_light4;
-        private Color xp_palette_color_light5;
-        private Color xp_palette_color_normal1;
-        private Color xp_palette_color_normal2;
-        private Color xp_palette_color_normal3;
-        private Color xp_palette_color_normal4;
-        private Color xp_palette_color_normal5;
-        private Color xp_palette_color_superlight1;
-        private Color xp_palette_color_superlight2;
-        private Color xp_palette_color_superlight3;
-        private Color xp_palette_color_superlight4;
-        private Color xp_palette_color_superlight5;
-        public ArrayList FileList;
         public ArrayList Extensions;
-        private string path;
         private bool Recursive;
         public ArrayList ZoomValueStrings;
         public ArrayList ZoomValuesArray;
         private ENUM_ZOOM_MODES CurrentZoomType;
-        private double doubleZoomFactor;
-        public bool boolIsCtrlToNavigate;
         public bool boolIsCtrlToZoom;
         public ArrayList ShutterSpeedStrings;
         /// <summary>
@@ -798,17 +569,14 @@ namespace oblaria
         public int rr1;
         public int rr2;
         public int rr3;
-        public string FileNmaeToSavePhotomosaic;
         private Thread thread_SavePhotomosaic;
         public bool boolStartSavingOfMosaicFactoryRunning;
-        public int intBeginMaxSize1024;
         public int intMaxZizeOfBestImages;
         public bool boolStartCreationOfMosaic;
         public bool boolStartCreationOfMosaicFactoryRunning_2;
         public bool boolStartCreationOfMosaicFactoryRunning_Segmentation;
         private Thread thread_mainCreation_2;
         private Thread thread_mainCreation_Segmentation;
-        private Image MainImage_Large_Original;
         public int intGetMaxRadius;
         public int int_modeisOnlyLights;
 
