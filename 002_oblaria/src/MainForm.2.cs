@@ -10,8 +10,6 @@ using System.Web;
 
 using System.Drawing;
 using System.Collections;
-using ExifExtractor;
-using ColorHistogram;
 using System.Collections.Generic;
  
 

@@ -9,6 +9,7 @@ namespace oblaria
 	using System.Security.Cryptography;
 	using Microsoft.Win32;
 	using System.Net.NetworkInformation;
+	using ZoomValueItem = oblaria.MainForm.SutterSpeedValueItem;
 	using System.Runtime.InteropServices;
 
 	public partial class MainForm:

@@ -11,7 +11,6 @@ using System.Web;
 using System.Windows.Forms;
 using System.Timers;
 using Microsoft.Win32;
-using ImageComboBox;
 using System.Media;
 using Timer = System.Windows.Forms.Timer;
 using System.Security.Principal;

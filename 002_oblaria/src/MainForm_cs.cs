@@ -390,6 +390,11 @@ namespace oblaria {
 				this.LoadParams(xmlElement.ChildNodes);
 			}
 
+			public BaseEditingParameterSet(string ProgVer, string ParamName, string ParamType, string ParamVer)
+				: this(ProgVer, ParamName, ParamType, ParamVer, "", "")
+			{
+			}
+
 			public BaseEditingParameterSet(string ProgVer, string ParamName, string ParamType, string ParamVer, string ProgVerRealNow_, string ProgVerForAutomaticUpdate_)
 			{
 				this.progVer = ProgVer;

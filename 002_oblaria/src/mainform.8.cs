@@ -7,8 +7,6 @@ using System.Data;
 using System.IO;
 using System.Threading;
 using System.Net.NetworkInformation;
-using mosaicshop;
-using ImageComboBox;
 using System.Net.Sockets;
 using Microsoft.Win32;
 using System.Reflection;

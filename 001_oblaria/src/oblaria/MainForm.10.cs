@@ -10,10 +10,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using ImageComboBox;
-using YvanZhang.Controls;
-using Battlehardened.Exif;
-using ColorSlider;
 
 namespace oblaria
 {

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Reflection;
 using System.Net.Sockets;
-using ENU;
+using ZoomValueItem = oblaria.MainForm.SutterSpeedValueItem;
 
 
 namespace oblaria

@@ -89,7 +89,7 @@ namespace oblaria
 			this.IsBaseFolderSelectedByDefault = true;
 			this.strBaseFolderOther = "";
 			this.intOutputJPEGQuality = 95;
-			this.long_Save_CashQuality = 85L;
+			this.long_Save_CashQuality = 85;
 			this.max150 = 1500;
 			this.clearAllDbBeforeStart = false;
 			this.is1MasterImageLoaded = false;
@@ -356,7 +356,7 @@ namespace oblaria
 			this.init0();
 			this.testConfigurationFolders_FirstStart();
 			// The mutex is created with initiallyOwned false, so this line does not acquire it.
-			this.mainmutex = new Mutex(false, "EvlalinPhotoCollageMaker_x64");
+			mainmutex = new Mutex(false, "EvlalinPhotoCollageMaker_x64");
 			MainForm.Instance = this;
 			this.ulSetRichTextBoxDelegate = new MainForm.SetUlRichTextBoxDelegate(this.SetRichTextBoxText);
 			this.ulSetToolStripStatusLabelDelegate = new MainForm.SetUlToolStripStatusLabelDelegate(this.SetToolStripStatusLabelText);
@@ -395,13 +395,13 @@ namespace oblaria
 			// Both ini files are required. A missing one is reported by name and clears isItAllOk.
 			if (!File.Exists(dataFolder_PARAMS_File))
 			{
-				MainForm.UserMessages.CustomMessageShow("Error! Where is file \"Options.ini\"", "Error");
+				UserMessages.CustomMessageShow("Error! Where is file \"Options.ini\"", "Error");
 				this.isItAllOk = false;
 				this.Close();
 			}
 			if (!File.Exists(dataFolder_PARAMS_File2))
 			{
-				MainForm.UserMessages.CustomMessageShow("Error! Where is file \"InitParams.ini\"", "Error");
+				UserMessages.CustomMessageShow("Error! Where is file \"InitParams.ini\"", "Error");
 				this.isItAllOk = false;
 				this.Close();
 			}
@@ -427,11 +427,11 @@ namespace oblaria
 			{
 				try
 				{
-					this.long_Save_CashQuality = (long)int.Parse(text2);
+					this.long_Save_CashQuality = int.Parse(text2);
 				}
 				catch
 				{
-					this.long_Save_CashQuality = 100L;
+					this.long_Save_CashQuality = 100;
 				}
 			}
 			// The language name is read from InitParams.ini, not Options.ini.
@@ -439,43 +439,43 @@ namespace oblaria
 			this.global_strLastSelectedFolderOther = this.iniFileWorker_Options.ReadValue("LastOpenedFolderOther", "Value").Trim();
 			this.global_strLastSelectedFolder = this.iniFileWorker_Options.ReadValue("LastOpenedFolder", "Value").Trim();
 			this.global_strLastSelectedFolderForExport = this.iniFileWorker_Options.ReadValue("LastSelectedFolderForExport", "Value").Trim();
-			this.pressed_left_botton_on_grid = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("Options", "pressed_left_botton_on_grid"));
-			this.pressed_right_botton_on_grid = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("Options", "pressed_right_botton_on_grid"));
-			this.bool_max_radius_for_1level = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("Options", "bool_max_radius_for_1level"));
+			this.pressed_left_botton_on_grid = StringToBool(this.iniFileWorker_Options.ReadValue("Options", "pressed_left_botton_on_grid"));
+			this.pressed_right_botton_on_grid = StringToBool(this.iniFileWorker_Options.ReadValue("Options", "pressed_right_botton_on_grid"));
+			this.bool_max_radius_for_1level = StringToBool(this.iniFileWorker_Options.ReadValue("Options", "bool_max_radius_for_1level"));
 			string text3 = this.iniFileWorker_Options.ReadValue("Options", "strWindowGeometry");
 			if (text3.Length != 0)
 			{
 				GeometryFromString(text3, this);
 			}
-			this.boolAddWatermarkCheckboxView = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("Options", "AddWatermarkCheckboxView"));
-			this.id_enable = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("Options", "id_enable"));
+			this.boolAddWatermarkCheckboxView = StringToBool(this.iniFileWorker_Options.ReadValue("Options", "AddWatermarkCheckboxView"));
+			this.id_enable = StringToBool(this.iniFileWorker_Options.ReadValue("Options", "id_enable"));
 			// When id_enable is set, saving stays disabled until an id has been entered.
 			if (this.id_enable)
 			{
 				this.boolIsEnableSaveButton_id_entered = false;
 			}
-			this.profeatures = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("Options", "profeatures"));
+			this.profeatures = StringToBool(this.iniFileWorker_Options.ReadValue("Options", "profeatures"));
 			// The run count is read here but parsed only after ML is created.
 			string text4 = this.iniFileWorker_Options.ReadValue("NumberOfRun", "Value");
 			this.algorithmhash = this.iniFileWorker_Options.ReadValue("Options", "ah");
 			this.Init_IP();
 			this.regprogforgiveawayoftheday();
-			this.global_isAutoUpdate = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("Options", "AutoUpdate"));
-			this.IsBaseFolderSelectedByDefault = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("BaseOfImages", "IsBaseFolderSelectedByDefault"));
-			this.IsAddSubfolders = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("BaseOfImages", "IsAddSubfolders"));
+			this.global_isAutoUpdate = StringToBool(this.iniFileWorker_Options.ReadValue("Options", "AutoUpdate"));
+			this.IsBaseFolderSelectedByDefault = StringToBool(this.iniFileWorker_Options.ReadValue("BaseOfImages", "IsBaseFolderSelectedByDefault"));
+			this.IsAddSubfolders = StringToBool(this.iniFileWorker_Options.ReadValue("BaseOfImages", "IsAddSubfolders"));
 			this.strBaseFolderOther = this.iniFileWorker_Options.ReadValue("BaseOfImages", "strBaseFolderOther");
-			this.boolHighQualityPreview = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "boolHighQualityPreview"));
-			this.boolShowGridInSourcePreview = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "boolShowGridInSourcePreview"));
+			this.boolHighQualityPreview = StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "boolHighQualityPreview"));
+			this.boolShowGridInSourcePreview = StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "boolShowGridInSourcePreview"));
 			this.chackBoxShowBoxes.Checked = this.boolShowGridInSourcePreview;
-			this.isDeleteDubles = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "isDeleteDubles"));
+			this.isDeleteDubles = StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "isDeleteDubles"));
 			string text5 = this.iniFileWorker_Options.ReadValue("AdditionalOptions", "intBackColor_R");
 			string text6 = this.iniFileWorker_Options.ReadValue("AdditionalOptions", "intBackColor_G");
 			string text7 = this.iniFileWorker_Options.ReadValue("AdditionalOptions", "intBackColor_B");
-			this.bool_CIvariants_Originals = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_Originals"));
-			this.bool_CIvariants_Mirror = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_Mirror"));
-			this.bool_CIvariants_R90 = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_R90"));
-			this.bool_CIvariants_L90 = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_L90"));
-			this.bool_CIvariants_R180 = MainForm.StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_R180"));
+			this.bool_CIvariants_Originals = StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_Originals"));
+			this.bool_CIvariants_Mirror = StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_Mirror"));
+			this.bool_CIvariants_R90 = StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_R90"));
+			this.bool_CIvariants_L90 = StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_L90"));
+			this.bool_CIvariants_R180 = StringToBool(this.iniFileWorker_Options.ReadValue("AdditionalOptions", "bool_CIvariants_R180"));
 			// Colour components are not range-checked. Color.FromArgb below throws
 			// ArgumentException for any value outside 0 to 255, for example 300.
 			if (text5.Length > 0)

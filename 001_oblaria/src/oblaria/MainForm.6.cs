@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
-using ImageComboBox;
-using ColorSlider;
 
 namespace oblaria
 {

@@ -9,8 +9,6 @@ using System.Threading;
 using System.Media;
 using System.Net;
 using System.Diagnostics;
-using evlalin.imaging;
-using ImageComboBox;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 

@@ -358,7 +358,7 @@ namespace oblaria
                                                     graphics3.DrawImage(MainImage_1500_1500, destRect, sorcreRectRect, units);
                                                 }
                                                 System.Threading.Monitor.Exit(cashlocker);
-                                                Bitmap bmp2 = GetCurrentCellImageWithColorization(img, bmpCurrentBlockOriginalLocColClippedResised, Instance.intTypeOfColorization, Instance.intLevelOfColorization);
+                                                Bitmap bmp2 = GetCurrentCellImageWithColorization((Bitmap)img, bmpCurrentBlockOriginalLocColClippedResised, Instance.intTypeOfColorization, Instance.intLevelOfColorization);
                                                 graphics.DrawImage(bmp2, 0, 0, wt, wt);
                                                 bmp2.Dispose();
                                                 bmpCurrentBlockOriginalLocColClippedResised.Dispose();

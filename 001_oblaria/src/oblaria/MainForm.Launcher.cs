@@ -18,7 +18,7 @@ namespace oblaria
         }
     }
     //структура, описывающая набор LAB коэффициентов
-    public class LabDataXmlObject : BaseEditingParameterSet
+    public class LabDataXmlObject : MainForm.BaseEditingParameterSet
     {
         public short L1;
         public short A1;
