@@ -187,9 +187,7 @@ namespace oblaria
             {
                 System.IO.File.Copy(strCurrentDirectoryOfEXELocation2 + "\\InitialFiles\\Options.ini", GetCurrentApplicationDataFolder_PARAMS() + "\\Options.ini");
             }
-            // Windows file names ignore case, so this check matches the InitParams.ini that is
-            // copied below.
-            if (!System.IO.File.Exists(GetCurrentApplicationDataFolder_PARAMS() + "\\initparams.ini"))
+            if (!System.IO.File.Exists(GetCurrentApplicationDataFolder_PARAMS() + "\\InitParams.ini"))
             {
                 System.IO.File.Copy(strCurrentDirectoryOfEXELocation2 + "\\InitParams.ini", GetCurrentApplicationDataFolder_PARAMS() + "\\InitParams.ini");
             }
