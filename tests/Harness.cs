@@ -90,6 +90,31 @@ namespace oblaria.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Closes every message box that opens from now on with its default button, and keeps
+        /// its text in the list returned.
+        /// </summary>
+        public static System.Collections.Generic.List<string> AnswerMessageBoxes()
+        {
+            var texts = new System.Collections.Generic.List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name.Contains("MessageBox") && open.Visible)
+                    {
+                        var text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        texts.Add(text != null ? (string)text.GetValue(open) : open.Text);
+                        open.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return texts;
+        }
+
         public static object Get(object target, string name)
         {
             var type = target as Type ?? target.GetType();
