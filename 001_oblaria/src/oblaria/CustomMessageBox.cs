@@ -40,7 +40,7 @@ namespace oblaria
         {
             try
             {
-                Process.Start(linkLabel_Link.Text);
+                Process.Start("xdg-open", linkLabel_Link.Text);
             }
             catch
             {

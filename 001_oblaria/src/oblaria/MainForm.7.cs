@@ -819,7 +819,7 @@ namespace oblaria
                 try
                 {
 
-                    Process.Start(Instance.GetSubStringForAffilates("http://www.vendor-" + Instance.GS("com") + ".example/product/" + Instance.GetSpecialSubstring("")));
+                    Process.Start("xdg-open", Instance.GetSubStringForAffilates("http://www.vendor-" + Instance.GS("com") + ".example/product/" + Instance.GetSpecialSubstring("")));
                     runok = true;
                 }
                 catch
@@ -828,7 +828,7 @@ namespace oblaria
 
                 try
                 {
-                    Process.Start(Instance.GetSubStringForAffilates(@"http://www.vendor.example/product/download/product-setup.exe" + Instance.GetSpecialSubstring("")));
+                    Process.Start("xdg-open", Instance.GetSubStringForAffilates(@"http://www.vendor.example/product/download/product-setup.exe" + Instance.GetSpecialSubstring("")));
                     runok = true;
                 }
                 catch

@@ -54,8 +54,9 @@ public void ViewGalleryl()
 {
 	try
 	{
-		// Process.Start opens the URL in the default browser. Any failure is ignored here.
-		Process.Start("http://www.photocollage-" + GS("com") + ".example/collagemaker/gallery.php" + Instance.GetSpecialSubstring(""));
+		// xdg-open opens the URL in the default browser (every link here names it: Mono 6.8 does
+		// not hand a bare address on to it, mono/mono#19836). Any failure is ignored here.
+		Process.Start("xdg-open", "http://www.photocollage-" + GS("com") + ".example/collagemaker/gallery.php" + Instance.GetSpecialSubstring(""));
 	}
 	catch
 	{
@@ -69,7 +70,7 @@ public void DownloadPhotoBases()
 {
 	try
 	{
-		Process.Start("http://www.photocollage-" + GS("com") + ".example/collagemaker/photobases.php" + Instance.GetSpecialSubstring(""));
+		Process.Start("xdg-open", "http://www.photocollage-" + GS("com") + ".example/collagemaker/photobases.php" + Instance.GetSpecialSubstring(""));
 	}
 	catch
 	{
@@ -97,15 +98,15 @@ public void RunHelp()
     // gets the default help page.
     if (ML.strShortName.ToUpper() == "JP")
     {
-        Process.Start("http://www.photocollage-com.example/collagemaker/help/main_help_jp.php");
+        Process.Start("xdg-open", "http://www.photocollage-com.example/collagemaker/help/main_help_jp.php");
     }
     else if (ML.strShortName.ToUpper() == "RU")
     {
-        Process.Start("http://www.photocollage-ru.example/collagemaker/help/main_help.php");
+        Process.Start("xdg-open", "http://www.photocollage-ru.example/collagemaker/help/main_help.php");
     }
     else
     {
-        Process.Start("http://www.photocollage-com.example/collagemaker/help/main_help.php");
+        Process.Start("xdg-open", "http://www.photocollage-com.example/collagemaker/help/main_help.php");
     }
 }
 //---------------------------------------
@@ -113,7 +114,7 @@ private void evlalinHomePagewwwevlalincomToolStripMenuItem_Click(object sender, 
 {
 	try
 	{
-		Process.Start(GS("mainurl") + Instance.GetSpecialSubstring("S"));
+		Process.Start("xdg-open", GS("mainurl") + Instance.GetSpecialSubstring("S"));
 	}
 	catch
 	{
@@ -138,11 +139,11 @@ public string GetPurchaseURLString() {
 /// </summary>
 public void Purchase()
 {
-	Process.Start(GetPurchaseURLString());
+	Process.Start("xdg-open", GetPurchaseURLString());
 }
 public void ViewTheTuturial()
 {
-	Process.Start("http://www.photocollage-" + GS("com") + ".example/collagemaker/ViewTheTuturial.php");
+	Process.Start("xdg-open", "http://www.photocollage-" + GS("com") + ".example/collagemaker/ViewTheTuturial.php");
 }
 
 /// <summary>
@@ -167,7 +168,7 @@ public void GoToPageOfTheProduct()
 {
 	try
 	{
-		Process.Start("http://www.photocollage-" + Instance.GS("com") + ".example/collagemaker/" + Instance.GetSpecialSubstring("S"));
+		Process.Start("xdg-open", "http://www.photocollage-" + Instance.GS("com") + ".example/collagemaker/" + Instance.GetSpecialSubstring("S"));
 	}
 	catch
 	{
@@ -177,7 +178,7 @@ public void GOTDLinkToPurchaseWithDiscount()
 {
 	try
 	{
-		Process.Start(Instance.specialpurchasestring);
+		Process.Start("xdg-open", Instance.specialpurchasestring);
 	}
 	catch
 	{
@@ -189,7 +190,7 @@ private void toolStripStatusLabel1_Click_1(object sender, EventArgs e)
 
 	try
 	{
-		Process.Start("https://twitter.com/photocollage_app/");
+		Process.Start("xdg-open", "https://twitter.com/photocollage_app/");
 	}
 	catch
 	{
@@ -209,7 +210,7 @@ public void gotoPhotobox()
 {
 	try
 	{
-		Process.Start("http://www.awin1.com/cread.php?s=38962&v=1137&q=27647&r=163066");
+		Process.Start("xdg-open", "http://www.awin1.com/cread.php?s=38962&v=1137&q=27647&r=163066");
 	}
 	catch
 	{
@@ -231,9 +232,9 @@ public void GoToYoutubePlaylist()
 	try
 	{
 		if (strCurrentLanguage == "Russian"){
-			Process.Start("https://youtu.be/TSkH-bCBI_o?list=PLB9P66RcSaJlDGGMCm4v-2stfvPFX-986");
+			Process.Start("xdg-open", "https://youtu.be/TSkH-bCBI_o?list=PLB9P66RcSaJlDGGMCm4v-2stfvPFX-986");
 		}else{
-			Process.Start("https://youtu.be/Jjq6smxiViE?list=PLB9P66RcSaJkrNoT_pYKb6yZ6h6w-Fc4A");
+			Process.Start("xdg-open", "https://youtu.be/Jjq6smxiViE?list=PLB9P66RcSaJkrNoT_pYKb6yZ6h6w-Fc4A");
 		}
 	}
 	catch

@@ -506,12 +506,12 @@ namespace oblaria
         {
             if (strCurrentLanguage == "Russian")
             {
-                System.Diagnostics.Process.Start("http://www.vendor.example/help/master-image.php");
+                System.Diagnostics.Process.Start("xdg-open", "http://www.vendor.example/help/master-image.php");
 
             }
             else
             {
-                System.Diagnostics.Process.Start("http://www.vendor.example/help/master-image.php");
+                System.Diagnostics.Process.Start("xdg-open", "http://www.vendor.example/help/master-image.php");
             }
         }
         private void linkLabel6_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
