@@ -64,6 +64,8 @@ namespace oblaria
             CancelButton = okButton;
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            // Wide enough for the caption.
+            MinimumSize = new Size(260, 0);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
