@@ -37,6 +37,8 @@ namespace oblaria
             tableLayoutPanel1.ColumnCount = 1;
             tableLayoutPanel1.Padding = new Padding(12);
             tableLayoutPanel1.Location = new Point(0, 0);
+            // Wide enough for the window caption.
+            tableLayoutPanel1.MinimumSize = new Size(260, 0);
 
             labelProductName.AutoSize = true;
             labelProductName.Margin = new Padding(3, 3, 3, 6);
@@ -64,8 +66,6 @@ namespace oblaria
             CancelButton = okButton;
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            // Wide enough for the caption.
-            MinimumSize = new Size(260, 0);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
