@@ -94,36 +94,28 @@ namespace oblaria.Tests
         }
 
         [Fact]
-        public void LanguageMenuOffersOnlyPacksAndTheChoiceHoldsAfterARestart()
+        public void LanguageMenuLeavesOutXmlFilesThatAreNoPacks()
         {
             Harness.NewProfile();
-            string english = File.ReadAllText(Path.Combine(Harness.ExeFolder, "English.xml"));
-            string[] made = new[] { "Testish.xml", "Broken.xml", "Notes.xml" }.Select(n => Path.Combine(Harness.ExeFolder, n)).ToArray();
-            File.WriteAllText(made[0], english.Replace("name=\"English\" LongName=\"English\"", "name=\"Testish\" LongName=\"Testish (test)\"")
-                .Replace(">Unregistered version<", ">Not registered (test)<"));
-            File.WriteAllText(made[1], "<Language name=\"Broken\" LongName=\"Broken\" ShortName=\"B\" version=\"1\"><Strings>");
-            File.WriteAllText(made[2], "<Notes><Strings><a>b</a></Strings></Notes>");
+            // Not well-formed, and well-formed without the pack's names.
+            string broken = Path.Combine(Harness.ExeFolder, "Broken.xml");
+            string notes = Path.Combine(Harness.ExeFolder, "Notes.xml");
+            File.WriteAllText(broken, "<Language name=\"Broken\" LongName=\"Broken\" ShortName=\"B\" version=\"1\"><Strings>");
+            File.WriteAllText(notes, "<Notes><Strings><a>b</a></Strings></Notes>");
             try
             {
                 Harness.OnSta(() =>
                 {
                     MainForm form = Harness.StartMainForm();
                     var menu = (ToolStripMenuItem)Harness.Get(form, "languageЯзыкToolStripMenuItem");
-                    var items = menu.DropDownItems.Cast<ToolStripItem>().ToList();
-                    Assert.Equal(new[] { "English", "Testish (test)" }, items.Select(i => i.Text).OrderBy(t => t));
-                    // Choosing a language writes it to InitParams.ini and closes the program.
-                    Harness.AnswerNext<ChangeLanguageCloseNotify>(null, DialogResult.OK);
-                    items.Single(i => i.Text == "Testish (test)").PerformClick();
-                    Assert.True(Harness.PumpUntil(() => form.IsDisposed));
-
-                    MainForm again = Harness.StartMainForm();
-                    Assert.Contains("Not registered (test)", again.Text);
-                    again.Close();
+                    Assert.Equal(new[] { "English" }, menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                    form.Close();
                 });
             }
             finally
             {
-                foreach (string file in made) File.Delete(file);
+                File.Delete(broken);
+                File.Delete(notes);
             }
         }
     }

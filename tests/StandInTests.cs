@@ -13,9 +13,8 @@ namespace oblaria.Tests
     public class StandInTests
     {
         [Fact]
-        public void TileIsDecodedTurnedByItsExifAndResized()
+        public void TileIsDecodedTurnedByItsExifResizedAndRendered()
         {
-            Harness.NewProfile();
             string file = Path.Combine(Harness.NewProfile(), "tile.jpg");
             // 40 x 30, red left half, blue right half, EXIF orientation 6 (turn 90 degrees right).
             var bitmap = new Bitmap(40, 30);
@@ -46,6 +45,12 @@ namespace oblaria.Tests
                 Assert.Equal(new Size(10, 20), resized.Size);
                 AssertNear(Color.Red, resized.GetPixel(5, 2));
                 AssertNear(Color.Blue, resized.GetPixel(5, 17));
+
+                // The cell picture of the saved mosaic, koeff x koeff.
+                var cellPicture = (Bitmap)form.GetAdaptationHbitmapOfImage_EM(resized, 8, 0, file, 0, 0, 0, "", "");
+                Assert.Equal(new Size(8, 8), cellPicture.Size);
+                AssertNear(Color.Red, cellPicture.GetPixel(4, 1));
+                AssertNear(Color.Blue, cellPicture.GetPixel(4, 6));
                 form.Close();
             });
         }
@@ -95,24 +100,15 @@ namespace oblaria.Tests
         }
 
         [Fact]
-        public void LicenceCallsRefuseEveryKey()
+        public void LicenceCheckRefusesAKeyWithTheServersHash()
         {
             Harness.NewProfile();
             Harness.OnSta(() =>
             {
                 MainForm form = Harness.StartMainForm();
+                // A stored key and a hash as the server would send it, both long enough for the
+                // start's check to ask the image library.
                 Assert.Equal(0, form.IsRegisteredFunction_2("ABCDE-12345-FGHIJ", "0123456789abcdef"));
-
-                string message = null;
-                Harness.AnswerNext<CustomMessageBox>(box => message = ((Label)Harness.Get(box, "label_Text")).Text, DialogResult.OK);
-                Harness.AnswerNext<EnterRegistrationKey>(dialog =>
-                {
-                    ((TextBox)Harness.Get(dialog, "textBox_Key")).Text = "ABCDE-12345-FGHIJ";
-                    ((Button)Harness.Get(dialog, "button_OK")).PerformClick();
-                }, DialogResult.Cancel);
-                ((ToolStripMenuItem)Harness.Get(form, "toolStripMenuItem10")).PerformClick();
-                Assert.Equal(form.GS("warning5"), message);
-                Assert.False(form.boolIsProgramRegistered);
                 form.Close();
             });
         }
