@@ -159,8 +159,9 @@ namespace oblaria
         {
             if (this.InvokeRequired)
             {
-                // It's on a different thread, so use Invoke
-                this.Invoke(ulSetPictureBoxDelegate, ul, text);
+                // It's on a different thread, so use BeginInvoke: a worker must not wait for the
+                // UI thread, which waits for the workers while the form closes (ClearingOfStack)
+                this.BeginInvoke(ulSetPictureBoxDelegate, ul, text);
             }
             else
             {

@@ -308,7 +308,7 @@ namespace oblaria
 
             if (IsItParserMode == false) toReturn = GetCurrentMyPicturesFolder() + "\\index\\" + firstdir + "\\" + MD5one + postfix + ".jp_";
             else toReturn = GetCurrentMyPicturesFolder() + "\\index\\" + str_count + "\\" + name + ".jpg";
-            toReturn = toReturn.Replace(@"\\", @"\");
+            toReturn = toReturn.Replace(@"\\", @"\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             return toReturn;
         }
 
