@@ -23,10 +23,16 @@ namespace oblaria.Tests
             {
                 try { body(); }
                 catch (Exception e) { error = e; }
+                // A form left open by a failed test would keep its timers and workers going.
+                foreach (Form open in new System.Collections.ArrayList(Application.OpenForms)) open.Close();
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(TimeSpan.FromMinutes(3)))
+            {
+                throw new TimeoutException("the UI thread hangs");
+            }
             if (error != null)
             {
                 throw new Exception("on the UI thread: " + error.Message, error);
@@ -113,6 +119,28 @@ namespace oblaria.Tests
             };
             timer.Start();
             return texts;
+        }
+
+        /// <summary>
+        /// Answers the next modal form that opens over the main form (a system dialog or a
+        /// message box) with result.
+        /// </summary>
+        public static void AnswerNextOther(DialogResult result)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (!(open is MainForm) && open.Visible && open.Modal)
+                    {
+                        timer.Stop();
+                        open.DialogResult = result;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
         }
 
         public static object Get(object target, string name)
