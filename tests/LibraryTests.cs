@@ -214,9 +214,11 @@ namespace oblaria.Tests
 
                 AddFolder(form, dir);
                 Assert.True(Imported(form));
-                var folder = new FolderNode(dir, "again", FolderNodeTypes.FOLDERNODE);
-                Assert.Equal(DbQueryResult.ALRADYPRESENT, form.dm_local.AddNewGroupFolderNode(ref folder, 0));
+                string refusal = null;
+                Harness.AnswerNext<CustomMessageBox>(box => refusal = box.Text, DialogResult.OK);
                 AddFolder(form, dir);
+                Assert.True(Harness.PumpUntil(() => refusal != null, 5000));
+                Assert.Equal("Wrong input parameter 2", refusal);
                 Assert.True(Imported(form));
                 Assert.Equal(2, Rows(form, "Folders"));
                 Assert.Equal(2, Rows(form, "Originals"));

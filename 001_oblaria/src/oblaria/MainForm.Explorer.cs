@@ -265,6 +265,7 @@ namespace oblaria
                         backColor = Color.FromArgb(intBackColor_R, intBackColor_G, intBackColor_B);
                     
                         DbQueryResult result = Instance.dm_local.AddNewGroupFolderNode(ref folnode, idOfRootNode_FolderNode);
+                        if (result == DbQueryResult.ALRADYPRESENT) { UserMessages.CustomMessageShow("The file is exist", "Wrong input parameter 2"); return; }
 
                         //start the factory directory content indexing
                         AddFolderWithImagesToDatabase(folnode, strPath);
