@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace oblaria.Tests
+{
+    /// <summary>Tab 3: the grid over the master image, its editing, and the mosaic made on it.</summary>
+    public class GridTests
+    {
+        /// <summary>A 400x300 master, red left of x = 130 and blue right of it.</summary>
+        static string Master()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "oblaria-grid-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string master = Path.Combine(dir, "master.png");
+            using (var bmp = new Bitmap(400, 300))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Red);
+                g.FillRectangle(Brushes.Blue, 130, 0, 270, 300);
+                bmp.Save(master, ImageFormat.Png);
+            }
+            return master;
+        }
+
+        static T Get<T>(MainForm form, string name) => (T)Harness.Get(form, name);
+
+        /// <summary>Raises a button's Click event, whether or not its tab shows.</summary>
+        static void Click(MainForm form, string button) => Harness.Call(Get<Button>(form, button), "OnClick", EventArgs.Empty);
+
+        /// <summary>Loads the master with about 300 cells and makes the grid with button8.</summary>
+        static void MakeGrid(MainForm form)
+        {
+            form.LoadMasterImage(Master());
+            Get<NumericUpDown>(form, "numericUpDown1").Value = 300;
+            Click(form, "button8");
+            Assert.True(Harness.PumpUntil(() => Get<Button>(form, "button8").Text == form.GS("ep_Crteatephotomosaic")));
+        }
+
+        static List<SourceMiniCell> Shown(MainForm form) => form.AllSourceBlocks_dict.Values.Where(c => c.isShow1).ToList();
+
+        /// <summary>A cell's column in first-level cells (a level-3 cell is half as wide).</summary>
+        static double Column(SourceMiniCell c) => (c.intXOfLevel + 0.5) / Math.Pow(2, c.level - 2);
+
+        [Fact]
+        public void GridSizeAndAdditionalSettingsChangeTheGridAndAreSaved()
+        {
+            Harness.NewProfile();
+            Harness.OnSta(() =>
+            {
+                MainForm form = Harness.StartMainForm();
+                form.LoadMasterImage(Master());
+                Get<NumericUpDown>(form, "numericUpDown1").Value = 300;
+                Assert.InRange(form.size_ax * form.size_by, 200, 300);
+                Assert.InRange(form.size_ax * 300 - form.size_by * 400, -400, 400);
+
+                Harness.AnswerNext<AdditionalSettings>(d =>
+                {
+                    d.radioButton_3.Checked = true;
+                    d.checkBox8.Checked = false;
+                    d.numericUpDown1.Value = 7;
+                }, DialogResult.OK);
+                Click(form, "button9");
+                Assert.Equal(3, form.intLevels);
+                Assert.False(form.isDeleteDubles);
+                string ini = File.ReadAllText(Path.Combine(Application.UserAppDataPath, "params", "Options.ini"));
+                Assert.Contains("intMasterImageSizeInCells=300", ini);
+                Assert.Contains("intLevels=3", ini);
+                Assert.Contains("isDeleteDubles=0", ini);
+                Assert.Contains("Radius=7", ini);
+                form.Close();
+            });
+        }
+
+        /// <summary>The split threshold: cells on the colour edge end smaller than in the flat red.</summary>
+        [Fact]
+        public void MakeGridSplitsTheCellsOnAColourEdge()
+        {
+            Harness.NewProfile();
+            Harness.OnSta(() =>
+            {
+                MainForm form = Harness.StartMainForm();
+                var messages = Harness.AnswerMessageBoxes();
+                MakeGrid(form);
+                int edge = 130 * form.size_ax / 400;
+                var shown = Shown(form);
+                Assert.All(shown.Where(c => Column(c) > 3 && Column(c) < edge - 1), c => Assert.Equal(2, c.level));
+                Assert.All(shown.Where(c => (int)Column(c) == edge), c => Assert.True(c.level > 2));
+                Assert.Equal(form.size_ax * form.size_by, form.array_SourceMiniCells2_FirstLevel_ids.Count);
+                Assert.Contains(form.GS("left_and_right_mouse"), messages);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void SplitThenMergeGivesBackTheGridAndLevelsMergeWhole()
+        {
+            Harness.NewProfile();
+            Harness.OnSta(() =>
+            {
+                MainForm form = Harness.StartMainForm();
+                Harness.AnswerMessageBoxes();
+                form.intLevels = 3;
+                MakeGrid(form);
+                var tabs = Get<TabControl>(form, "tabControl1");
+                var tab3 = Get<TabPage>(form, "tabPage3");
+                if (!tabs.TabPages.Contains(tab3)) tabs.TabPages.Add(tab3);
+                tabs.SelectedTab = tab3;
+                Harness.PumpUntil(() => false, 1000);
+                var before = Shown(form).Select(c => c.id).OrderBy(i => i).ToList();
+
+                SourceMiniCell cell = Shown(form).First(c => c.level == 2 && Column(c) > 3);
+                var board = Get<MyDrawingBoard>(form, "drawingBoard2");
+                Rectangle d = board.DestRect;
+                double size = Math.Min((double)d.Width / form.size_ax, (double)d.Height / form.size_by);
+                int x = (int)(d.X + (d.Width - size * form.size_ax) / 2 + (cell.intXOfLevel + 0.25) * size);
+                int y = (int)(d.Y + (d.Height - size * form.size_by) / 2 + (cell.intYOfLevel + 0.25) * size);
+                Harness.Call(board, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Assert.False(cell.isShow1);
+                Assert.True(cell.c1.isShow1 && cell.c2.isShow1 && cell.c3.isShow1 && cell.c4.isShow1);
+                Assert.Equal(before.Count + 3, Shown(form).Count);
+
+                Harness.Call(board, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, x, y, 0));
+                Assert.Equal(before, Shown(form).Select(c => c.id).OrderBy(i => i).ToList());
+
+                Assert.Contains(Shown(form), c => c.level == 4);
+                Click(form, "button10");
+                Assert.DoesNotContain(Shown(form), c => c.level == 4);
+                Assert.Contains(Shown(form), c => c.level == 3);
+                form.Close();
+            });
+        }
+    }
+}
