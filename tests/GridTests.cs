@@ -12,20 +12,49 @@ namespace oblaria.Tests
     /// <summary>Tab 3: the grid over the master image, its editing, and the mosaic made on it.</summary>
     public class GridTests
     {
-        /// <summary>A 400x300 master, red left of x = 130 and blue right of it.</summary>
-        static string Master()
+        static string Folder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "oblaria-grid-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string master = Path.Combine(dir, "master.png");
+            return dir;
+        }
+
+        /// <summary>A 400x300 master, red left of x = edge and blue right of it.</summary>
+        static string Master(int edge = 130)
+        {
+            string master = Path.Combine(Folder(), "master.png");
             using (var bmp = new Bitmap(400, 300))
             using (var g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.Red);
-                g.FillRectangle(Brushes.Blue, 130, 0, 270, 300);
+                g.FillRectangle(Brushes.Blue, edge, 0, 400 - edge, 300);
                 bmp.Save(master, ImageFormat.Png);
             }
             return master;
+        }
+
+        /// <summary>A folder of flat tiles, one of each colour, each with its own dot.</summary>
+        static string Tiles(params Color[] colours)
+        {
+            string dir = Folder();
+            for (int i = 0; i < colours.Length; i++)
+            {
+                using (var bmp = new Bitmap(40, 30))
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(colours[i]);
+                    bmp.SetPixel(i % 40, 0, Color.Black);
+                    bmp.Save(Path.Combine(dir, "tile" + i + ".jpg"), ImageFormat.Jpeg);
+                }
+            }
+            return dir;
+        }
+
+        /// <summary>The middle colour of the tile a cell got.</summary>
+        static Color TileOf(MainForm form, SCellSimpleObj2 cell)
+        {
+            var tile = (CellImage)((System.Collections.ArrayList)Harness.Get(form, "cellImages_2x2Box"))[cell.newid];
+            using (var bmp = new Bitmap(tile.fullname)) return bmp.GetPixel(bmp.Width / 2, bmp.Height / 2);
         }
 
         static T Get<T>(MainForm form, string name) => (T)Harness.Get(form, name);
@@ -34,12 +63,12 @@ namespace oblaria.Tests
         static void Click(MainForm form, string button) => Harness.Call(Get<Button>(form, button), "OnClick", EventArgs.Empty);
 
         /// <summary>Loads the master with about 300 cells and makes the grid with button8.</summary>
-        static void MakeGrid(MainForm form)
+        static void MakeGrid(MainForm form, int edge = 130)
         {
-            form.LoadMasterImage(Master());
+            form.LoadMasterImage(Master(edge));
             Get<NumericUpDown>(form, "numericUpDown1").Value = 300;
             Click(form, "button8");
-            Assert.True(Harness.PumpUntil(() => Get<Button>(form, "button8").Text == form.GS("ep_Crteatephotomosaic")));
+            Assert.True(Harness.PumpUntil(() => Get<Button>(form, "button8").Text == form.GS("ep_Crteatephotomosaic")), "grid");
         }
 
         static List<SourceMiniCell> Shown(MainForm form) => form.AllSourceBlocks_dict.Values.Where(c => c.isShow1).ToList();
@@ -132,6 +161,70 @@ namespace oblaria.Tests
                 Click(form, "button10");
                 Assert.DoesNotContain(Shown(form), c => c.level == 4);
                 Assert.Contains(Shown(form), c => c.level == 3);
+                form.Close();
+            });
+        }
+
+        /// <summary>Creates the mosaic on the grid with the second click on button8.</summary>
+        static void CreateMosaic(MainForm form)
+        {
+            Click(form, "button8");
+            Assert.True(Harness.PumpUntil(() => !form.boolStartCreationOfMosaicFactoryRunning_2
+                && Get<TabControl>(form, "tabControl1").SelectedTab == Get<TabPage>(form, "tabPage4"), 60000), "mosaic");
+        }
+
+        static IEnumerable<SCellSimpleObj2> Cells(MainForm form) =>
+            form.dict_SourceMiniCells2_simple.Values.Where(c => c.isShow1 && !c.bool_firstLevel_and_Splitted);
+
+        [Fact]
+        public void MosaicGivesEachCellATileOfItsColour()
+        {
+            Harness.NewProfile();
+            string tiles = Tiles(Color.Red, Color.Red, Color.Blue, Color.Blue, Color.Yellow);
+            Harness.OnSta(() =>
+            {
+                MainForm form = Harness.StartMainForm();
+                Harness.AnswerMessageBoxes();
+                Assert.True(Harness.Import(form, tiles), "import");
+                form.isDeleteDubles = false;
+                MakeGrid(form);
+                CreateMosaic(form);
+                foreach (var cell in Cells(form))
+                {
+                    var colour = form.AllSourceBlocks_dict[cell.id].AverageColor;
+                    Color tile = TileOf(form, cell);
+                    if (colour.R > 200 && colour.B < 60) Assert.True(tile.R > 200 && tile.G < 60 && tile.B < 60, "red cell " + cell.id + " got " + tile);
+                    if (colour.B > 200 && colour.R < 60) Assert.True(tile.B > 200 && tile.R < 60 && tile.G < 60, "blue cell " + cell.id + " got " + tile);
+                }
+                var xml = new System.Xml.XmlDocument();
+                xml.Load(Path.Combine(form.GetCurrentApplicationDataFolder_SAVE(), "output.xml"));
+                Assert.Equal(form.dict_SourceMiniCells2_simple.Count, xml.SelectNodes("/root/data/cellimage").Count);
+                form.Close();
+            });
+        }
+
+        /// <summary>With duplicates replaced, no two cells within the radius share a photo.</summary>
+        [Fact]
+        public void DuplicatesAreReplacedWithinTheRadius()
+        {
+            Harness.NewProfile();
+            string tiles = Tiles(Enumerable.Range(0, 14).Select(i => Color.FromArgb(200 + i, 20 + i, 20)).ToArray());
+            Harness.OnSta(() =>
+            {
+                MainForm form = Harness.StartMainForm();
+                Harness.AnswerMessageBoxes();
+                Assert.True(Harness.Import(form, tiles), "import");
+                form.isDeleteDubles = true;
+                form.intRadiusOfDuplicates = 1;
+                MakeGrid(form, 400);
+                CreateMosaic(form);
+                var cells = Cells(form).ToList();
+                int window = (int)(1 * Math.Sqrt(2)) + 1;
+                foreach (var a in cells)
+                {
+                    Assert.DoesNotContain(cells, b => b != a && b.level == a.level && b.newIdMD5 == a.newIdMD5
+                        && Math.Abs(b.intXOfLevel - a.intXOfLevel) <= window && Math.Abs(b.intYOfLevel - a.intYOfLevel) <= window);
+                }
                 form.Close();
             });
         }

@@ -143,6 +143,20 @@ namespace oblaria.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Adds a folder to the tile library through the File menu, answering the folder dialog
+        /// with it, and pumps until its photos are imported.
+        /// </summary>
+        public static bool Import(MainForm form, string dir)
+        {
+            form.global_LastOpenedImagesFolder = dir;
+            AnswerNextOther(DialogResult.OK);
+            ((ToolStripMenuItem)Get(form, "addFolderToolStripMenuItem")).PerformClick();
+            return PumpUntil(() => form.dm_local.ReadCountOfAllRows("Queue") == 0 && form.stackForNewAddedFiles.Count == 0
+                && form.int_forstatus_N_stackForNewAddedFiles == 0 && !form.bool_Is4ThreadsFinishFlag)
+                && !PumpUntil(() => false, 300);
+        }
+
         public static object Get(object target, string name)
         {
             var type = target as Type ?? target.GetType();
