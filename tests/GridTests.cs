@@ -76,6 +76,22 @@ namespace oblaria.Tests
         /// <summary>A cell's column in first-level cells (a level-3 cell is half as wide).</summary>
         static double Column(SourceMiniCell c) => (c.intXOfLevel + 0.5) / Math.Pow(2, c.level - 2);
 
+        /// <summary>Clicks the top left quarter of a cell on the grid of tab 3.</summary>
+        static void ClickCell(MainForm form, SourceMiniCell cell, MouseButtons button)
+        {
+            var tabs = Get<TabControl>(form, "tabControl1");
+            var tab3 = Get<TabPage>(form, "tabPage3");
+            if (!tabs.TabPages.Contains(tab3)) tabs.TabPages.Add(tab3);
+            tabs.SelectedTab = tab3;
+            Harness.PumpUntil(() => false, 500);
+            var board = Get<MyDrawingBoard>(form, "drawingBoard2");
+            Rectangle d = board.DestRect;
+            double size = Math.Min((double)d.Width / form.size_ax, (double)d.Height / form.size_by);
+            int x = (int)(d.X + (d.Width - size * form.size_ax) / 2 + (cell.intXOfLevel + 0.25) * size);
+            int y = (int)(d.Y + (d.Height - size * form.size_by) / 2 + (cell.intYOfLevel + 0.25) * size);
+            Harness.Call(board, "OnMouseDown", new MouseEventArgs(button, 1, x, y, 0));
+        }
+
         [Fact]
         public void GridSizeAndAdditionalSettingsChangeTheGridAndAreSaved()
         {
@@ -136,31 +152,47 @@ namespace oblaria.Tests
                 Harness.AnswerMessageBoxes();
                 form.intLevels = 3;
                 MakeGrid(form);
-                var tabs = Get<TabControl>(form, "tabControl1");
-                var tab3 = Get<TabPage>(form, "tabPage3");
-                if (!tabs.TabPages.Contains(tab3)) tabs.TabPages.Add(tab3);
-                tabs.SelectedTab = tab3;
-                Harness.PumpUntil(() => false, 1000);
                 var before = Shown(form).Select(c => c.id).OrderBy(i => i).ToList();
 
                 SourceMiniCell cell = Shown(form).First(c => c.level == 2 && Column(c) > 3);
-                var board = Get<MyDrawingBoard>(form, "drawingBoard2");
-                Rectangle d = board.DestRect;
-                double size = Math.Min((double)d.Width / form.size_ax, (double)d.Height / form.size_by);
-                int x = (int)(d.X + (d.Width - size * form.size_ax) / 2 + (cell.intXOfLevel + 0.25) * size);
-                int y = (int)(d.Y + (d.Height - size * form.size_by) / 2 + (cell.intYOfLevel + 0.25) * size);
-                Harness.Call(board, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                ClickCell(form, cell, MouseButtons.Left);
                 Assert.False(cell.isShow1);
                 Assert.True(cell.c1.isShow1 && cell.c2.isShow1 && cell.c3.isShow1 && cell.c4.isShow1);
                 Assert.Equal(before.Count + 3, Shown(form).Count);
 
-                Harness.Call(board, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, x, y, 0));
+                ClickCell(form, cell, MouseButtons.Right);
                 Assert.Equal(before, Shown(form).Select(c => c.id).OrderBy(i => i).ToList());
 
                 Assert.Contains(Shown(form), c => c.level == 4);
                 Click(form, "button10");
                 Assert.DoesNotContain(Shown(form), c => c.level == 4);
                 Assert.Contains(Shown(form), c => c.level == 3);
+                form.Close();
+            });
+        }
+
+        /// <summary>A grid made again with fewer levels splits its cells no deeper than those levels.</summary>
+        [Fact]
+        public void FewerLevelsLimitTheSplitOfTheNextGrid()
+        {
+            Harness.NewProfile();
+            Harness.OnSta(() =>
+            {
+                MainForm form = Harness.StartMainForm();
+                Harness.AnswerMessageBoxes();
+                form.intLevels = 3;
+                MakeGrid(form);
+                Harness.AnswerNext<AdditionalSettings>(d => d.radioButton_2.Checked = true, DialogResult.OK);
+                Click(form, "button9");
+                Click(form, "button8");
+                Assert.True(Harness.PumpUntil(() => Get<Button>(form, "button8").Text == form.GS("ep_Crteatephotomosaic")));
+                Assert.DoesNotContain(Shown(form), c => c.level > 3);
+
+                SourceMiniCell cell = Shown(form).First(c => c.level == 2 && Column(c) > 3);
+                ClickCell(form, cell, MouseButtons.Left);
+                ClickCell(form, cell, MouseButtons.Left);
+                Assert.True(cell.c1.isShow1);
+                Assert.DoesNotContain(Shown(form), c => c.level > 3);
                 form.Close();
             });
         }

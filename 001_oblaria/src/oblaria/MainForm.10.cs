@@ -719,6 +719,7 @@ namespace oblaria
             Instance.WriteLogFile1("7");
 
 
+            maxLevel = 1;
             foreach (KeyValuePair<int, SourceMiniCell> kp in AllSourceBlocks_dict)
             {
                 int int_key = kp.Key;
