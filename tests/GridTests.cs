@@ -142,6 +142,24 @@ namespace oblaria.Tests
             });
         }
 
+        /// <summary>A grid made faster than the progress timer ticks still has its end reported.</summary>
+        [Fact]
+        public void TheEndOfAQuickGridIsReported()
+        {
+            Harness.NewProfile();
+            Harness.OnSta(() =>
+            {
+                MainForm form = Harness.StartMainForm();
+                Harness.AnswerMessageBoxes();
+                form.LoadMasterImage(Master());
+                Get<NumericUpDown>(form, "numericUpDown1").Value = 10;
+                Click(form, "button8");
+                Assert.True(Harness.PumpUntil(() => Get<Button>(form, "button8").Enabled && Get<Button>(form, "button9").Enabled, 3000));
+                Assert.Equal(form.GS("ep_Crteatephotomosaic"), Get<Button>(form, "button8").Text);
+                form.Close();
+            });
+        }
+
         [Fact]
         public void SplitThenMergeGivesBackTheGridAndLevelsMergeWhole()
         {

@@ -750,6 +750,9 @@ namespace oblaria
                 if (boolStartCreationOfMosaicFactoryRunning_Segmentation == false)
                 {
                     boolStartCreationOfMosaicFactoryRunning_Segmentation = true;
+                    // The progress timer sees the run start here, so a segmentation shorter
+                    // than its interval still has its end reported.
+                    timer3_progressbar_Tick(sender, e);
                     ChackPrevNext();
                     button8.Enabled = false;
                     numericUpDown1.Enabled = false;
