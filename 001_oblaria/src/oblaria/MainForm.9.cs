@@ -133,7 +133,7 @@ namespace oblaria
                                         // includes wt, so each zoom size has its own file, and the
                                         // id of the split cell. cash2locker is held from here
                                         // until the rectangles are collected.
-                                        string fn = GetCurrentApplicationDataFolder_TEMP() + "\\" + wt.ToString() + "_devided_" + SCellObj.id.ToString() + SCellObj.intXOfLevel.ToString() + "x" + SCellObj.intYOfLevel.ToString() + ".png";
+                                        string fn = (GetCurrentApplicationDataFolder_TEMP() + "\\" + wt.ToString() + "_devided_" + SCellObj.id.ToString() + SCellObj.intXOfLevel.ToString() + "x" + SCellObj.intYOfLevel.ToString() + ".png").Replace('\\', Path.DirectorySeparatorChar);
                                         if (File.Exists(fn) == true)
                                         {
                                             e.InterpolationMode = InterpolationMode.NearestNeighbor;
@@ -315,7 +315,7 @@ namespace oblaria
                                         Image img = new Bitmap(1, 1);
                                         // Unsplit cells are cached by newid rather than id,
                                         // together with size and position.
-                                        string fn = GetCurrentApplicationDataFolder_TEMP() + "\\" + wt.ToString() + "_" + SCellObj.newid.ToString() + SCellObj.intXOfLevel.ToString() + "x" + SCellObj.intYOfLevel.ToString() + ".png";
+                                        string fn = (GetCurrentApplicationDataFolder_TEMP() + "\\" + wt.ToString() + "_" + SCellObj.newid.ToString() + SCellObj.intXOfLevel.ToString() + "x" + SCellObj.intYOfLevel.ToString() + ".png").Replace('\\', Path.DirectorySeparatorChar);
                                         if (File.Exists(fn) == true)
                                         {
                                             e.InterpolationMode = InterpolationMode.NearestNeighbor;
