@@ -110,6 +110,7 @@ namespace oblaria
             else
             {
                 button21.Enabled = true;
+                button11.Enabled = true;
             }
 
             if ((!is2IsBaseMoreThen150Photos) || (!is3MosaicCreated) || ((!checkBox2.Checked) && (int_forstatus_N_stackForNewAddedFiles != 0)))
