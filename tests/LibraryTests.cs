@@ -111,6 +111,54 @@ namespace oblaria.Tests
         }
 
         [Fact]
+        public void FitModePadsPhotosWithTheBackgroundColourAndCropModeCrops()
+        {
+            Harness.NewProfile();
+            // One green photo of 300x100 in each folder.
+            string cropped = Photos(2, 300, 100), fitted = Photos(3, 300, 100);
+            File.Delete(Path.Combine(cropped, "photo0.jpg"));
+            File.Delete(Path.Combine(fitted, "photo0.jpg"));
+            File.Delete(Path.Combine(fitted, "photo2.png"));
+            Harness.OnSta(() =>
+            {
+                MainForm form = Harness.StartMainForm();
+                // The cached picture of the folder's photo, at its top and in its middle.
+                Func<int, int, Color> pixel = (item, row) =>
+                {
+                    int id = ((FolderNode)Get<CheckedListBox>(form, "checkedListBox1").Items[item]).IdFolders;
+                    var e = (CARCIElement)form.dm_local.SelectAllCARCIFromIdFoldersToArrayList(id)[0];
+                    using (var b = new Bitmap(form.GetFullNameOfCashedFile_old(e.MD5, "_b", "qqq", "qqq")))
+                        return b.GetPixel(b.Width / 2, row < 0 ? b.Height / 2 : row);
+                };
+                Func<Color, bool> green = c => c.G > 100 && c.R < 60;
+                AddFolder(form, cropped);
+                Assert.True(Imported(form));
+                Assert.True(green(pixel(0, 2)));
+
+                Harness.AnswerNext<Options>(d =>
+                {
+                    ((RadioButton)Harness.Get(d, "radioButton_fit")).Checked = true;
+                    d.panel_cropColor.BackColor = Color.FromArgb(255, 0, 0);
+                }, DialogResult.OK);
+                ((ToolStripItem)Harness.Get(form, "toolStripMenuItem1")).PerformClick();
+                Assert.Contains("intTypeOfImport=1", File.ReadAllText(Path.Combine(Application.UserAppDataPath, "params", "Options.ini")));
+                form.Close();
+
+                form = Harness.StartMainForm();
+                bool fitChecked = false;
+                Harness.AnswerNext<Options>(d => fitChecked = ((RadioButton)Harness.Get(d, "radioButton_fit")).Checked, DialogResult.Cancel);
+                ((ToolStripItem)Harness.Get(form, "toolStripMenuItem1")).PerformClick();
+                Assert.True(fitChecked);
+                AddFolder(form, fitted);
+                Assert.True(Imported(form));
+                Color band = pixel(1, 2);
+                Assert.True(band.R > 200 && band.G < 60 && band.B < 60);
+                Assert.True(green(pixel(1, -1)));
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void FoldersAreIncludedExcludedPausedAndRemoved()
         {
             Harness.NewProfile();

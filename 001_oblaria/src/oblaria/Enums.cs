@@ -64,7 +64,8 @@ namespace oblaria
     /// </summary>
     public enum ENUM_EXPORTMODES
     {
-        C1rop = 0
+        C1rop = 0,
+        Fit = 1
     }
 
     /// <summary>

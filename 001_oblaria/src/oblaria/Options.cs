@@ -12,7 +12,7 @@ namespace oblaria
     {
         /// <summary>Background colour used when a photo is fitted into its cell; picked on click.</summary>
         public Panel panel_cropColor;
-        /// <summary>How photos are fitted into cells: C1rop crops, any other member fits.</summary>
+        /// <summary>How photos are fitted into cells: C1rop crops, Fit pads with panel_cropColor.</summary>
         public ENUM_EXPORTMODES exportmode;
         /// <summary>JPEG quality of the cached cell images.</summary>
         public MB.Controls.ColorSlider colorSlider1;
@@ -53,8 +53,6 @@ namespace oblaria
             exportmode = mf.exportmode_global;
             radioButton_crop.Checked = exportmode == ENUM_EXPORTMODES.C1rop;
             radioButton_fit.Checked = !radioButton_crop.Checked;
-            // Fitting needs a member other than C1rop.
-            radioButton_fit.Enabled = GetFitMode() != ENUM_EXPORTMODES.C1rop;
             radioButton_crop.CheckedChanged += new EventHandler(radioButton_exportmode_CheckedChanged);
 
             colorSlider1.Value = Math.Max(0, Math.Min(100, (int)mf.long_Save_CashQuality));
@@ -71,28 +69,9 @@ namespace oblaria
             apmw_opt_ChackBoxQuality.Checked = mf.boolHighQualityPreview;
         }
 
-        /// <summary>
-        /// The mode used for fitting: the current one if it is not C1rop, else the first other member.
-        /// </summary>
-        private ENUM_EXPORTMODES GetFitMode()
-        {
-            if (MainForm.Instance.exportmode_global != ENUM_EXPORTMODES.C1rop)
-            {
-                return MainForm.Instance.exportmode_global;
-            }
-            foreach (ENUM_EXPORTMODES mode in Enum.GetValues(typeof(ENUM_EXPORTMODES)))
-            {
-                if (mode != ENUM_EXPORTMODES.C1rop)
-                {
-                    return mode;
-                }
-            }
-            return ENUM_EXPORTMODES.C1rop;
-        }
-
         private void radioButton_exportmode_CheckedChanged(object sender, EventArgs e)
         {
-            exportmode = radioButton_crop.Checked ? ENUM_EXPORTMODES.C1rop : GetFitMode();
+            exportmode = radioButton_crop.Checked ? ENUM_EXPORTMODES.C1rop : ENUM_EXPORTMODES.Fit;
         }
 
         private void panel_cropColor_Click(object sender, EventArgs e)
