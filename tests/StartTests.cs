@@ -17,6 +17,7 @@ namespace oblaria.Tests
                 Assert.Same(Harness.Get(form, "tabPage1"), tabs.SelectedTab);
                 Assert.False(form.boolIsProgramRegistered);
                 Assert.Contains(form.GS("mdUnregisteredversion"), form.Text);
+                Assert.EndsWith("(version 136)", form.Text);
                 Assert.True(File.Exists(Path.Combine(Application.UserAppDataPath, "params", "Options.ini")));
                 form.Close();
             });
