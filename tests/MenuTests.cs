@@ -122,14 +122,14 @@ namespace oblaria.Tests
                 Harness.OnSta(() =>
                 {
                     MainForm form = Harness.StartMainForm();
-                    foreach (string item in new[] { "MenuItemHelp", "toolStripMenuItem2", "evlalinHomePagewwwevlalincomToolStripMenuItem", "toolStripMenuItem5" })
+                    foreach (string item in new[] { "MenuItemHelp", "toolStripMenuItem2", "evlalinHomePagewwwevlalincomToolStripMenuItem", "toolStripMenuItem5", "viewTheTutorialVideoToolStripMenuItem" })
                     {
                         Click(form, item);
                     }
-                    Assert.True(Harness.PumpUntil(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 4));
+                    Assert.True(Harness.PumpUntil(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 5));
                     string[] lines = File.ReadAllLines(opened);
                     Assert.Contains("http://www.photocollage-com.example/collagemaker/help/main_help.php", lines);
-                    foreach (string page in new[] { "photobases.php?V", "index.php?V", "purchase.php?V" })
+                    foreach (string page in new[] { "photobases.php?V", "index.php?V", "purchase.php?V", "ViewTheTuturial.php" })
                     {
                         Assert.Contains(lines, l => l.StartsWith("http://www.photocollage-com.example/collagemaker/" + page));
                     }

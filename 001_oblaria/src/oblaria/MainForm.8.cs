@@ -88,6 +88,10 @@ private void toolStripMenuItem5_Click(object sender, EventArgs e)
 {
 	Instance.Purchase();
 }
+private void viewTheTutorialVideoToolStripMenuItem_Click(object sender, EventArgs e)
+{
+	ViewTheTuturial();
+}
 private void MenuItemHelp_Click(object sender, EventArgs e) 
 {
 	RunHelp();

@@ -386,11 +386,10 @@ namespace oblaria
             // 
             // viewTheTutorialVideoToolStripMenuItem
             // 
-            // No handler exists for this item, so it stays hidden.
             this.viewTheTutorialVideoToolStripMenuItem.Name = "viewTheTutorialVideoToolStripMenuItem";
             this.viewTheTutorialVideoToolStripMenuItem.Size = new System.Drawing.Size(220, 22);
             this.viewTheTutorialVideoToolStripMenuItem.Text = "View the tutorial video";
-            this.viewTheTutorialVideoToolStripMenuItem.Visible = false;
+            this.viewTheTutorialVideoToolStripMenuItem.Click += new System.EventHandler(this.viewTheTutorialVideoToolStripMenuItem_Click);
             // 
             // toolStripMenuItem2
             // 
