@@ -267,6 +267,21 @@ namespace oblaria.Tests
                 {
                     using (var saved = new Bitmap(Path.Combine(Path.GetDirectoryName(file), render + "tree.jpg"))) Assert.Equal(width, saved.Width);
                 }
+
+                // The slider's left end: the smallest mosaic, still with its tiles.
+                Get<CheckBox>(form, "checkBox_tree_renders_enable").Checked = false;
+                Get<MB.Controls.ColorSlider>(form, "colorSlider_sizeofphotomosaic").Value = 0;
+                Assert.StartsWith(form.size_ax * 2 + "*" + form.size_by * 2 + " pixels", Get<Label>(form, "labelSizeInPixels").Text);
+                string small = Path.Combine(Path.GetDirectoryName(file), "small.png");
+                AnswerSaveDialog(small, 3);
+                Get<Button>(form, "bSave").PerformClick();
+                Assert.True(Harness.PumpUntil(() => messages.Count == 4 && Get<Button>(form, "bSave").Enabled, 60000), "small");
+                using (var saved = new Bitmap(small))
+                {
+                    Assert.Equal(new Size(form.size_ax * 2, form.size_by * 2), saved.Size);
+                    Near(RedTile, saved.GetPixel(2, saved.Height - 2), 60);
+                    Near(BlueTile, saved.GetPixel(saved.Width - 3, saved.Height - 2), 60);
+                }
                 tabs.SelectedTab = Get<TabPage>(form, "tabPage4");
                 Assert.True(Get<Button>(form, "button11").Enabled);
                 form.Close();

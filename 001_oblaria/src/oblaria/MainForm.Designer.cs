@@ -2171,6 +2171,7 @@ namespace oblaria
             this.colorSlider_sizeofphotomosaic.Dock = System.Windows.Forms.DockStyle.Fill;
             this.colorSlider_sizeofphotomosaic.Location = new System.Drawing.Point(3, 3);
             this.colorSlider_sizeofphotomosaic.Maximum = 450;
+            this.colorSlider_sizeofphotomosaic.Minimum = 1;
             this.colorSlider_sizeofphotomosaic.Name = "colorSlider_sizeofphotomosaic";
             this.colorSlider_sizeofphotomosaic.Size = new System.Drawing.Size(400, 30);
             this.colorSlider_sizeofphotomosaic.TabIndex = 2;
