@@ -21,7 +21,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories {
 
         /// <summary>
         /// Minimums start at 255 and maximums at 0, so the first pixel sets both. These are fields
-        /// and are never reset, so the extremes carry over across calls on the same instance.
+        /// and are reset at the start of each scan, so every call uses only its own image.
         /// </summary>
         private byte[] byCmin = new byte[] { 255, 255, 255 };
         private byte[] byCmax = new byte[3];
@@ -47,6 +47,12 @@ namespace EasyDigitalPhotoEditor.EffectFactories {
             int nOffset = imageData.Stride - (imageData.PixelFormat == PixelFormat.Format8bppIndexed ? width : width * 4);
 
             byte* src = (byte*)imageData.Scan0.ToPointer();
+
+            for (int i = 0; i < 3; i++)
+            {
+                byCmin[i] = 255;
+                byCmax[i] = 0;
+            }
 
             for (int y = 0; y < height; y++)
             {
