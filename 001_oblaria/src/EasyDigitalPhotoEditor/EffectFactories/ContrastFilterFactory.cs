@@ -112,6 +112,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 
       // unlock image
       bmp.UnlockBits(imageData);
+      bmp.Dispose();
       bmp1.UnlockBits(outputdata);
       return bmp1;
     }
