@@ -69,13 +69,13 @@ namespace EasyDigitalPhotoEditor
             Bitmap clone2 = new Bitmap(sourceImage.Width, sourceImage.Height, PixelFormat.Format32bppArgb);
             Graphics clone2gr = Graphics.FromImage(clone2);
             clone2gr.InterpolationMode = InterpolationMode.NearestNeighbor;
-            clone2gr.DrawImage(sourceImage, 0, 0);
+            clone2gr.DrawImage(sourceImage, 0, 0, sourceImage.Width, sourceImage.Height);
             clone2gr.Dispose();
 
             Bitmap maskimg = new Bitmap(MaskImage.Width, MaskImage.Height, PixelFormat.Format32bppArgb);
             Graphics maskimggr = Graphics.FromImage(maskimg);
             maskimggr.InterpolationMode = InterpolationMode.NearestNeighbor;
-            maskimggr.DrawImage(MaskImage, 0, 0);
+            maskimggr.DrawImage(MaskImage, 0, 0, MaskImage.Width, MaskImage.Height);
             maskimggr.Dispose();
 
             Bitmap new_image = new Bitmap(sourceImage.Width, sourceImage.Height, PixelFormat.Format32bppArgb);
