@@ -53,7 +53,7 @@ namespace EasyDigitalPhotoEditor
 			Bitmap b = new Bitmap(bmp11.Width, bmp11.Height, PixelFormat.Format32bppArgb);
 			Graphics g = Graphics.FromImage(b);
 			g.InterpolationMode = InterpolationMode.NearestNeighbor;
-			g.DrawImage(bmp11, 0, 0);
+			g.DrawImage(bmp11, 0, 0, bmp11.Width, bmp11.Height);
 			g.Dispose();
 			BitmapData imageData = b.LockBits(new Rectangle(0, 0, b.Width, b.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 			if (!(imageData.PixelFormat == PixelFormat.Format32bppArgb))
@@ -64,6 +64,7 @@ namespace EasyDigitalPhotoEditor
 			// UnlockBits.
 			ProcessTransparentFilter(imageData, outputdata);
 			b.UnlockBits(imageData);
+			b.Dispose();
 			workingBmp.UnlockBits(outputdata);
 			return workingBmp;
 		}
