@@ -36,12 +36,14 @@ namespace Reestr
         }
 
         /// <summary>
-        /// Path and filename are set only when the file exists; otherwise both stay null.
+        /// Path and filename are set whether or not the file exists yet.
         /// </summary>
         public IniFileWorker(string filename)
         {
             if (!File.Exists(filename))
             {
+                this.path = filename;
+                this.filename = filename;
             }
             else
             {
@@ -68,7 +70,7 @@ namespace Reestr
             string value = "";
 
             // The key must match the text before '=' exactly, spaces included.
-            string[] words = str.Split('=');
+            string[] words = str.Split(new[] { '=' }, 2);
 
             if (words[0] == key)
             {
