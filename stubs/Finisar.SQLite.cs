@@ -79,6 +79,11 @@ namespace Finisar.SQLite
             inner.Commit();
         }
 
+        public void Rollback()
+        {
+            inner.Rollback();
+        }
+
         public void Dispose()
         {
             inner.Dispose();

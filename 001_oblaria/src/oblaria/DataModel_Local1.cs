@@ -102,6 +102,8 @@ namespace oblaria
             // The helpers called below enter local1dbLocker again. Monitor allows the same thread
             // to re-enter, and each Exit here matches only this method's own Enter.
             System.Threading.Monitor.Enter(MainForm.local1dbLocker);
+            try
+            {
             int searchD = this.ReadCountOfRows("Folders", "RealName", System.Data.DbType.String, fn.RealName);
             if (searchD >= 1)
             {
@@ -149,6 +151,12 @@ namespace oblaria
                 System.Threading.Monitor.Exit(MainForm.local1dbLocker);
                 return DbQueryResult.OK;
 
+            }
+            }
+            catch
+            {
+                System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+                throw;
             }
         }
         /// <summary>
@@ -506,6 +514,8 @@ FROM CARCI WHERE IdFolders=@IdFolders AND Mirror=0 AND L90=0 AND R90=0 AND R180=
             // All rows of the list are inserted under one transaction and committed together after
             // the loop. The lock is held for the whole transaction.
             SQLiteTransaction transaction = connection_Local.BeginTransaction();
+            try
+            {
             if (ConnectionState.Open != this.connection_Local.State)
             {
             }
@@ -561,6 +571,14 @@ FROM CARCI WHERE IdFolders=@IdFolders AND Mirror=0 AND L90=0 AND R90=0 AND R180=
                 command.Dispose();
             }
             transaction.Commit();
+            }
+            catch
+            {
+                transaction.Rollback();
+                transaction.Dispose();
+                System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+                throw;
+            }
             transaction.Dispose();
             System.Threading.Monitor.Exit(MainForm.local1dbLocker);
         }
@@ -574,6 +592,8 @@ FROM CARCI WHERE IdFolders=@IdFolders AND Mirror=0 AND L90=0 AND R90=0 AND R180=
             System.Threading.Monitor.Enter(MainForm.local1dbLocker);
             // The queue rows are written in one transaction and committed together after the loop.
             SQLiteTransaction transaction = connection_Local.BeginTransaction();
+            try
+            {
             if (ConnectionState.Open != this.connection_Local.State)
             {
             }
@@ -602,6 +622,14 @@ FROM CARCI WHERE IdFolders=@IdFolders AND Mirror=0 AND L90=0 AND R90=0 AND R180=
                 command.Dispose();
             }
             transaction.Commit();
+            }
+            catch
+            {
+                transaction.Rollback();
+                transaction.Dispose();
+                System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+                throw;
+            }
             transaction.Dispose();
             System.Threading.Monitor.Exit(MainForm.local1dbLocker);
         }
@@ -898,6 +926,8 @@ FROM Queue", this.connection_Local);
             System.Collections.ArrayList list_CARCI = SelectAllCARCIFromIdFoldersToArrayList(IdFolders);
 
             System.Threading.Monitor.Enter(MainForm.local1dbLocker);
+            try
+            {
             // One parameter serves all four statements. The dependent tables are cleared before
             // the Folders row itself.
             SQLiteCommand command = new SQLiteCommand(@"
@@ -913,6 +943,12 @@ FROM Queue", this.connection_Local);
 
             command.ExecuteNonQuery();
             command.Dispose();
+            }
+            catch
+            {
+                System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+                throw;
+            }
             // The lock is released before any files are touched, so file deletion does not hold up
             // other database calls.
             System.Threading.Monitor.Exit(MainForm.local1dbLocker);
@@ -942,12 +978,20 @@ FROM Queue", this.connection_Local);
         public void CleanAllImagesFromDB()
         {
             System.Threading.Monitor.Enter(MainForm.local1dbLocker);
+            try
+            {
             if (ConnectionState.Open != this.connection_Local.State)
                 {
                 }
                 SQLiteCommand command = new SQLiteCommand("DELETE FROM CARCI; DELETE FROM Originals; DELETE FROM Queue; DELETE FROM Folders; DELETE FROM OriginalFiles;", this.connection_Local);
                 command.ExecuteNonQuery();
                 command.Dispose();
+            }
+            catch
+            {
+                System.Threading.Monitor.Exit(MainForm.local1dbLocker);
+                throw;
+            }
             System.Threading.Monitor.Exit(MainForm.local1dbLocker);
         }
     }
