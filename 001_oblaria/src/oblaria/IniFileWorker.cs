@@ -59,7 +59,7 @@ namespace oblaria
         return;
       else
       {
-        path = filename;
+        path = Path.GetFullPath(filename);
         // Store the full pathname of the INI file
         this.filename = filename;
       }
