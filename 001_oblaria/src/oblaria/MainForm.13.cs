@@ -384,6 +384,7 @@ namespace EasyDigitalPhotoEditor.EffectFactories
 
 
 			bmpFiltr.UnlockBits(bmpDataFiltr);
+			bmpFiltr.Dispose();
 			ImageEffect.UnlockBits(bmpDataEffect);
 
 			return (ImageEffect);
@@ -551,20 +552,25 @@ namespace EasyDigitalPhotoEditor
 		{
 			int _width = imageData.Width;
 			int _height = imageData.Height;
-			int imageOffset = imageData.Stride - ((imageData.PixelFormat == PixelFormat.Format8bppIndexed) ? _width : _width * 4);
-			int outputOffset = outputdata.Stride - ((outputdata.PixelFormat == PixelFormat.Format8bppIndexed) ? _width : _width * 4);
+			int imageOffset = imageData.Stride - ((imageData.PixelFormat == PixelFormat.Format8bppIndexed) ? _width : _width * 3);
+			int outputOffset = outputdata.Stride - ((outputdata.PixelFormat == PixelFormat.Format8bppIndexed) ? _width : _width * 3);
 
 			byte* imagePtr = (byte*)imageData.Scan0.ToPointer();
 			byte* outputPtr = (byte*)outputdata.Scan0.ToPointer();
 
+			double rr = (double)(int_SepiaLevel);
+			double val1 = rr * (0.956);
+			double val2 = rr * (0.272);
+			double val3 = rr * (1.105);
+
 			for (int y = 0; y < _height; y++)
 			{
-				for (int x = 0; x < _width; x++, imagePtr += 4, outputPtr += 4)
+				for (int x = 0; x < _width; x++, imagePtr += 3, outputPtr += 3)
 				{
-					outputPtr[3 - 1] = 0;
-					outputPtr[2 - 1] = 0;
-					outputPtr[1 - 1] = 0;
-					outputPtr[4 - 1] = 0;
+					byte gray = (byte)(0.299 * imagePtr[2] + 0.587 * imagePtr[1] + 0.114 * imagePtr[0]);
+					outputPtr[3 - 1] = (byte)((gray > (255 - val1)) ? 255 : (gray + val1));
+					outputPtr[2 - 1] = (byte)((gray < (val2)) ? 0 : (gray - val2));
+					outputPtr[1 - 1] = (byte)((gray < (val3)) ? 0 : (gray - val3));
 
 				}
 				imagePtr += imageOffset;
