@@ -538,7 +538,7 @@ namespace oblaria
                                             {
                                                 Bitmap tmpb = new Bitmap(imagecellrendered.Width, imagecellrendered.Height);
                                                 gg2 = Graphics.FromImage(tmpb);
-                                                gg2.DrawImage(imagecellrendered, 0, 0);
+                                                gg2.DrawImage(imagecellrendered, 0, 0, imagecellrendered.Width, imagecellrendered.Height);
                                             }
 
 

@@ -281,8 +281,13 @@ namespace oblaria
                             ProPic_g.DrawImage(bmpBuferSource, toRect,
                                                fromRect, units);
                         }
-                        ProPic = (Bitmap) GetResizedImageFromEnotherImage(ProPic, s3, s2, 6);
+                        var ProPicFull = ProPic;
+                        ProPic = (Bitmap) GetResizedImageFromEnotherImage(ProPicFull, s3, s2, 6);
                         ProPic_g.Dispose();
+                        if (!ReferenceEquals(ProPicFull, ProPic))
+                        {
+                            ProPicFull.Dispose();
+                        }
 
                     }
                     else
@@ -323,8 +328,13 @@ namespace oblaria
                                ProPic_g.DrawImage(bmpBuferSource, toRect,
                                                fromRect, units);
                         }
-                        ProPic = (Bitmap) GetResizedImageFromEnotherImage(ProPic, s3, s2, 6);
+                        var ProPicFull = ProPic;
+                        ProPic = (Bitmap) GetResizedImageFromEnotherImage(ProPicFull, s3, s2, 6);
                         ProPic_g.Dispose();
+                        if (!ReferenceEquals(ProPicFull, ProPic))
+                        {
+                            ProPicFull.Dispose();
+                        }
 
                     }
 
