@@ -396,7 +396,7 @@ public void DrawPanel2(Graphics e)
 							// file already on disk is therefore reused whatever the current
 							// colorization or quality settings are. A new size from a zoom change
 							// gives a new file.
-							string fileNamePath = GetCurrentApplicationDataFolder_TEMP() + "\\" + intSizeForDrawOriginal + "_devided_" + sCurrentForar.id + sCurrentForar.intXOfLevel + "x" + sCurrentForar.intYOfLevel + ".png";
+							string fileNamePath = GetCurrentApplicationDataFolder_TEMP() + "\\" + intSizeForDrawOriginal + "_devided_" + sCurrentForar.id + "_" + sCurrentForar.intXOfLevel + "x" + sCurrentForar.intYOfLevel + ".png";
 							Bitmap bmpCurrent;
 
 							if (File.Exists(fileNamePath))
@@ -543,13 +543,14 @@ public void DrawPanel2(Graphics e)
 							Monitor.Enter(cash2locker);
 							// Placeholder that is replaced when the cell has no cache file.
 							Bitmap myBitmap2 = new Bitmap(1, 1);
-							string fileNamePath = GetCurrentApplicationDataFolder_TEMP() + "\\" + intSizeForDrawOriginal + "_" + sCurrentForar.newid + sCurrentForar.intXOfLevel + "x" + sCurrentForar.intYOfLevel + ".png";
+							string fileNamePath = GetCurrentApplicationDataFolder_TEMP() + "\\" + intSizeForDrawOriginal + "_" + sCurrentForar.newid + "_" + sCurrentForar.intXOfLevel + "x" + sCurrentForar.intYOfLevel + ".png";
 							Bitmap bmpCurrent;
 							if (File.Exists(fileNamePath))
 							{
 								e.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 								bmpCurrent = new Bitmap(fileNamePath);
 								e.DrawImage(bmpCurrent, intXForDraw + panel1.AutoScrollPosition.X, intYForDraw + panel1.AutoScrollPosition.Y);
+								bmpCurrent.Dispose();
 							}
 							else
 							{
