@@ -30,6 +30,8 @@ namespace oblaria
                 // canredraw is cleared for the whole pass, so a call made while drawing returns
                 // without painting. It is set back at the end.
                 canredraw = false;
+                try
+                {
                 if (bool_clearbackground)
                 {
                      bool_clearbackground = false;
@@ -129,11 +131,13 @@ namespace oblaria
                                     if (SCellObj.bool_firstLevel_and_Splitted == true)
                                     {
                                         System.Threading.Monitor.Enter(cash2locker);
+                                        try
+                                        {
                                         // Cache file for a split first-level cell. The name
                                         // includes wt, so each zoom size has its own file, and the
                                         // id of the split cell. cash2locker is held from here
                                         // until the rectangles are collected.
-                                        string fn = (GetCurrentApplicationDataFolder_TEMP() + "\\" + wt.ToString() + "_devided_" + SCellObj.id.ToString() + SCellObj.intXOfLevel.ToString() + "x" + SCellObj.intYOfLevel.ToString() + ".png").Replace('\\', Path.DirectorySeparatorChar);
+                                        string fn = (GetCurrentApplicationDataFolder_TEMP() + "\\" + wt.ToString() + "_devided_" + SCellObj.id.ToString() + "_" + SCellObj.intXOfLevel.ToString() + "x" + SCellObj.intYOfLevel.ToString() + ".png").Replace('\\', Path.DirectorySeparatorChar);
                                         if (File.Exists(fn) == true)
                                         {
                                             e.InterpolationMode = InterpolationMode.NearestNeighbor;
@@ -306,24 +310,33 @@ namespace oblaria
                                             rsf = new System.Drawing.Rectangle(l + panel1.AutoScrollPosition.X, t + panel1.AutoScrollPosition.Y, wt, wt);
                                             arr3.Add(rsf);
                                         }
+                                        }
+                                        finally
+                                        {
                                         System.Threading.Monitor.Exit(cash2locker);
+                                        }
                                     }
 
                                     if (SCellObj.bool_firstLevel_and_Splitted == false)
                                     {
                                         System.Threading.Monitor.Enter(cash2locker);
+                                        try
+                                        {
                                         Image img = new Bitmap(1, 1);
                                         // Unsplit cells are cached by newid rather than id,
                                         // together with size and position.
-                                        string fn = (GetCurrentApplicationDataFolder_TEMP() + "\\" + wt.ToString() + "_" + SCellObj.newid.ToString() + SCellObj.intXOfLevel.ToString() + "x" + SCellObj.intYOfLevel.ToString() + ".png").Replace('\\', Path.DirectorySeparatorChar);
+                                        string fn = (GetCurrentApplicationDataFolder_TEMP() + "\\" + wt.ToString() + "_" + SCellObj.newid.ToString() + "_" + SCellObj.intXOfLevel.ToString() + "x" + SCellObj.intYOfLevel.ToString() + ".png").Replace('\\', Path.DirectorySeparatorChar);
                                         if (File.Exists(fn) == true)
                                         {
                                             e.InterpolationMode = InterpolationMode.NearestNeighbor;
+                                            img.Dispose();
                                             img = new Bitmap(fn);
                                             e.DrawImage(img, l + panel1.AutoScrollPosition.X, t + panel1.AutoScrollPosition.Y);
+                                            img.Dispose();
                                         }
                                         else
                                         {
+                                            img.Dispose();
                                             img = new Bitmap(wt, wt);
                                             Graphics graphics = Graphics.FromImage(img);
                                             if (Instance.boolHighQualityPreview == true)
@@ -398,7 +411,11 @@ namespace oblaria
                                             rsf = new System.Drawing.Rectangle(l + panel1.AutoScrollPosition.X, t + panel1.AutoScrollPosition.Y, wt, wt);
                                             arr3.Add(rsf);
                                         }
+                                        }
+                                        finally
+                                        {
                                         System.Threading.Monitor.Exit(cash2locker);
+                                        }
                                     }
 
                                 }
@@ -468,8 +485,12 @@ namespace oblaria
                     colorDuplicate.Dispose();
                 }
                 Instance.WriteLogFile1("panel1_Paint888");
+                }
+                finally
+                {
                 Cursor.Current = Cursors.Default;
                 canredraw = true;
+                }
             }
             // This is cleared even when the pass was skipped because canredraw was false.
             bool_istthread_Drawworking = false;
