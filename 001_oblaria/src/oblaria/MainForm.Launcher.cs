@@ -246,7 +246,7 @@ namespace oblaria
             this.FullFolderPath = strFullPath;
             // RealName is set to the full path, the same value as FullFolderPath.
             this.RealName = strFullPath;
-            NodeType =FolderNodeTypes.FOLDERNODE ;
+            NodeType =fnt ;
             InitColorAndFonts();
             this.Type="";
             this.opened = 1;
