@@ -287,9 +287,9 @@ namespace oblaria
                     if (masterImagePixels[x, y].intCurrentIdOfMain != 0)
                     {
                         oi[imageIndex].pikofoutputimage = masterImagePixels[x, y].CurrentCellImage.ClonePik();
-                        oi[imageIndex].fullmiddleR = masterImagePixels[x, y].middleR;
-                        oi[imageIndex].fullmiddleG = masterImagePixels[x, y].middleG;
-                        oi[imageIndex].fullmiddleB = masterImagePixels[x, y].middleB;
+                        oi[imageIndex].fullmiddleR = masterImagePixels[x, y].fullmiddleR;
+                        oi[imageIndex].fullmiddleG = masterImagePixels[x, y].fullmiddleG;
+                        oi[imageIndex].fullmiddleB = masterImagePixels[x, y].fullmiddleB;
                         oi[imageIndex].X = x;
                         oi[imageIndex].Y = y;
                         oi[imageIndex].width = masterImagePixels[x, y].width;
