@@ -516,12 +516,16 @@ namespace oblaria
 
             bool isWantsToUse = false;
             int counter = 0;
+            double allR_ = 0, allG_ = 0, allB_ = 0;
             for (x = 0; x < W1; x++)
             {
                 for (y = 0; y < H1; y++)
                 {
                     isWantsToUse = true;
                     pixel = bitmap.GetPixel(x, y);
+                    allR_ += pixel.R;
+                    allG_ += pixel.G;
+                    allB_ += pixel.B;
                     // With isCutWhites on, a pixel whose three channels are all at or above
                     // intMaxWhite (250) is left out of the sum. With isCutBlacks on, a pixel with
                     // all three at or below intMinBlack (5) is left out. A pixel with only some
@@ -557,9 +561,15 @@ namespace oblaria
 
             }
 
-            // counter is 0 when the block has no pixels or every pixel was cut. The sum is then 0
-            // as well, and 0.0 / 0 is NaN before the cast. The int cast truncates, so a mean of
-            // 254.5 becomes 254.
+            // When every pixel was cut, the average is taken over all pixels of the block
+            // instead. The int cast truncates, so a mean of 254.5 becomes 254.
+            if (counter == 0)
+            {
+                avR_ = allR_;
+                avG_ = allG_;
+                avB_ = allB_;
+                counter = W1 * H1;
+            }
             avR = (int)(avR_ / counter);
             avG = (int)(avG_ / counter);
             avB = (int)(avB_ / counter);
@@ -2155,22 +2165,22 @@ namespace oblaria
             }
 
             
-            if ((R_ <= intMinBlack) && (G_ <= intMinBlack) && (B_ <= intMinBlack))
+            if ((counter > 0) && (R_ <= intMinBlack) && (G_ <= intMinBlack) && (B_ <= intMinBlack))
             {
                 c1.IsItBlackArea = true;
             }
 
-            if ((R1_ <= intMinBlack) && (G1_ <= intMinBlack) && (B1_ <= intMinBlack))
+            if ((counter1 > 0) && (R1_ <= intMinBlack) && (G1_ <= intMinBlack) && (B1_ <= intMinBlack))
             {
                 c2.IsItBlackArea = true;
             }
 
-            if ((R2_ <= intMinBlack) && (G2_ <= intMinBlack) && (B2_ <= intMinBlack))
+            if ((counter2 > 0) && (R2_ <= intMinBlack) && (G2_ <= intMinBlack) && (B2_ <= intMinBlack))
             {
                 c3.IsItBlackArea = true;
             }
 
-            if ((R3_ <= intMinBlack) && (G3_ <= intMinBlack) && (B3_ <= intMinBlack))
+            if ((counter3 > 0) && (R3_ <= intMinBlack) && (G3_ <= intMinBlack) && (B3_ <= intMinBlack))
             {
                 c4.IsItBlackArea = true;
             }
