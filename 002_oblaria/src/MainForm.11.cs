@@ -209,7 +209,7 @@ namespace oblaria
                                     // gets its own file. Split cells use "_devided_" and the id,
                                     // unsplit cells use newid, so the two kinds never share a
                                     // name.
-                                    string strFullPathToImageName = GetCurrentApplicationDataFolder_TEMP() + "\\" + @size_of_cell + @"_devided_" + scell2.id+ scell2.intXOfLevel + "x" + scell2.intYOfLevel + ".png";
+                                    string strFullPathToImageName = GetCurrentApplicationDataFolder_TEMP() + "\\" + @size_of_cell + @"_devided_" + scell2.id + "_" + scell2.intXOfLevel + "x" + scell2.intYOfLevel + ".png";
                                     
                                     if (System.IO.File.Exists(strFullPathToImageName))
                                     {
@@ -377,7 +377,7 @@ namespace oblaria
                                     // This placeholder is replaced in both branches before use.
                                     Bitmap bitmapToDraw = new Bitmap(1, 1);
 
-                                    string kstrFullPathToImageName = GetCurrentApplicationDataFolder_TEMP() + "\\" + @size_of_cell + "_" + scell2.newid+scell2.intXOfLevel+"x"+scell2.intYOfLevel+ ".png";
+                                    string kstrFullPathToImageName = GetCurrentApplicationDataFolder_TEMP() + "\\" + @size_of_cell + "_" + scell2.newid + "_" + scell2.intXOfLevel+"x"+scell2.intYOfLevel+ ".png";
                                     
                                     if (System.IO.File.Exists(kstrFullPathToImageName))
                                     {
