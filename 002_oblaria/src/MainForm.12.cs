@@ -146,7 +146,7 @@ namespace oblaria
 							               	// folder. Later paints load the file instead of
 							               	// composing again. The name includes the size, so a
 							               	// zoom change leads to a new file.
-							               	string pathname = GetCurrentApplicationDataFolder_TEMP()+"\\"+curr_size+"_devided_" + mtest.id+ mtest.intXOfLevel+"x"+ mtest.intYOfLevel+".png";
+							               	string pathname = GetCurrentApplicationDataFolder_TEMP()+"\\"+curr_size+"_devided_" + mtest.id+"_"+ mtest.intXOfLevel+"x"+ mtest.intYOfLevel+".png";
 							                if (File.Exists(pathname)){
 							                   e.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 							                   Bitmap b = new Bitmap(pathname);
@@ -315,13 +315,14 @@ namespace oblaria
 							        // Unsplit tiles are keyed by newid, the picture shown,
 							        // together with size and position. A cell that gets another
 							        // picture therefore maps to a different file.
-							        string pathname = GetCurrentApplicationDataFolder_TEMP()+"\\"+curr_size+"_"+ mtest.newid+ mtest.intXOfLevel+"x"+ mtest.intYOfLevel+".png";
+							        string pathname = GetCurrentApplicationDataFolder_TEMP()+"\\"+curr_size+"_"+ mtest.newid+"_"+ mtest.intXOfLevel+"x"+ mtest.intYOfLevel+".png";
 							
 							         if (File.Exists(pathname))
 							            {
 							                   e.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 							                   bmp = new Bitmap(pathname);
 							                   e.DrawImage(bmp, curr_x+ panel1.AutoScrollPosition.X, curr_y  + panel1.AutoScrollPosition.Y);
+							                   bmp.Dispose();
 							            }else{
 							                   bmp = new Bitmap(curr_size, curr_size);
 							                   Graphics gr = Graphics.FromImage(bmp);
