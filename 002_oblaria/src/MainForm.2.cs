@@ -283,6 +283,7 @@ namespace oblaria
 				System.Drawing.Rectangle rect4_current=new Rectangle(0,0,imageheight1,imagewidth1);
 				
 		        g4_current.DrawImage(bmp_BackgroundBitmap,rect1,rect4_current,GraphicsUnit.Pixel);
+		        g4_current.Dispose(); bmp4_current.Dispose();
 
 				// Type 1 applies only transparency to the overlay. Type 2 first blends the overlay
 				// onto the background with soft light, then applies transparency.
