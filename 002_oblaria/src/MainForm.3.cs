@@ -331,13 +331,14 @@ namespace oblaria
                     {
 
                         if (System.IO.File.Exists(str2)) System.IO.File.Delete(str2);
-                        if (System.IO.File.Exists(str1)) System.IO.File.Delete(str1);
                         xmlDocument.Save(str2);
+                        if (System.IO.File.Exists(str1)) System.IO.File.Delete(str1);
                         System.Threading.Thread.Sleep(1000);
                         System.IO.File.Move(str2, str1);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MainForm.Instance.WriteLogFile1("output save failed: " + ex.Message);
                     }
                 }
 
