@@ -146,6 +146,8 @@ namespace oblaria
                         // Only RAW decoding is serialized on countLock2; other formats are decoded
                         // without it.
                         System.Threading.Monitor.Enter(countLock2);
+                        try
+                        {
                         int orientation = GetOrientationFromExif(strCurrentFullNameOfFile);
 
                         Bitmap returnimage = new Bitmap(1, 1);
@@ -201,8 +203,12 @@ namespace oblaria
 
                         GC.Collect();
 
-                        System.Threading.Monitor.Exit(countLock2);
                         return returnimage;
+                        }
+                        finally
+                        {
+                            System.Threading.Monitor.Exit(countLock2);
+                        }
 
                     }
                     else
