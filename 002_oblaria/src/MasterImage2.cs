@@ -209,9 +209,9 @@ namespace oblaria
                     if (masterImagePixels[x, y].intCurrentIdOfMain != 0)
                     {
                         oi[k].pikofoutputimage = masterImagePixels[x, y].CurrentCellImage.ClonePik();
-                        oi[k].fullmiddleR = masterImagePixels[x, y].middleR;
-                        oi[k].fullmiddleG = masterImagePixels[x, y].middleG;
-                        oi[k].fullmiddleB = masterImagePixels[x, y].middleB;
+                        oi[k].fullmiddleR = masterImagePixels[x, y].fullmiddleR;
+                        oi[k].fullmiddleG = masterImagePixels[x, y].fullmiddleG;
+                        oi[k].fullmiddleB = masterImagePixels[x, y].fullmiddleB;
                         oi[k].X = x; oi[k].Y = y;
                         oi[k].width = masterImagePixels[x, y].width;
                         oi[k].height = masterImagePixels[x, y].height;
