@@ -992,6 +992,13 @@ namespace oblaria
             if (this.m_OriginalImage != null)
             {
                 this.m_OriginalImage.RotateFlip(RotateFlipType);
+                this.ImageWidth = this.m_OriginalImage.Width;
+                this.ImageHeight = this.m_OriginalImage.Height;
+                this.ZoomFactor = this.m_ZoomFactor;
+                if (MainForm.Instance != null)
+                {
+                    this.RefreshIfResized();
+                }
                 this.SetRenderCounterToZeroAndBeginWaitimg500ms();
                 this.Invalidate();
             }
