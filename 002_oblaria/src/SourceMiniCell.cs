@@ -449,9 +449,9 @@ public class SourceMiniCell
 			}
 		}
 
-		num4 = (int)(num9 / pxcount);
-		num5 = (int)(num10 / pxcount);
-		num6 = (int)(num11 / pxcount);
+		num4 = this.GetAverageChannel(num9, pxcount, bitmap, 0, 0, nWidth, nHeight, 0);
+		num5 = this.GetAverageChannel(num10, pxcount, bitmap, 0, 0, nWidth, nHeight, 1);
+		num6 = this.GetAverageChannel(num11, pxcount, bitmap, 0, 0, nWidth, nHeight, 2);
 
 
 		{
@@ -1661,57 +1661,57 @@ public class SourceMiniCell
 			}
 		}
 
-		int num4c1 = (int)(num9c1 / pxcountc1);
-		int num5c1 = (int)(num10c1 / pxcountc1);
-		int num6c1 = (int)(num11c1 / pxcountc1);
+		int num4c1 = this.GetAverageChannel(num9c1, pxcountc1, bitmap, 0, 0, cw1_, ch1_, 0);
+		int num5c1 = this.GetAverageChannel(num10c1, pxcountc1, bitmap, 0, 0, cw1_, ch1_, 1);
+		int num6c1 = this.GetAverageChannel(num11c1, pxcountc1, bitmap, 0, 0, cw1_, ch1_, 2);
 
-		int num4c2 = (int)(num9c2 / pxcountc2);
-		int num5c2 = (int)(num10c2 / pxcountc2);
-		int num6c2 = (int)(num11c2 / pxcountc2);
+		int num4c2 = this.GetAverageChannel(num9c2, pxcountc2, bitmap, cw1_, 0, cw22_, ch1_, 0);
+		int num5c2 = this.GetAverageChannel(num10c2, pxcountc2, bitmap, cw1_, 0, cw22_, ch1_, 1);
+		int num6c2 = this.GetAverageChannel(num11c2, pxcountc2, bitmap, cw1_, 0, cw22_, ch1_, 2);
 
-		int num4c3 = (int)(num9c3 / pxcountc3);
-		int num5c3 = (int)(num10c3 / pxcountc3);
-		int num6c3 = (int)(num11c3 / pxcountc3);
+		int num4c3 = this.GetAverageChannel(num9c3, pxcountc3, bitmap, 0, ch1_, cw1_, ch22_, 0);
+		int num5c3 = this.GetAverageChannel(num10c3, pxcountc3, bitmap, 0, ch1_, cw1_, ch22_, 1);
+		int num6c3 = this.GetAverageChannel(num11c3, pxcountc3, bitmap, 0, ch1_, cw1_, ch22_, 2);
 
-		int num4c4 = (int)(num9c4 / pxcountc4);
-		int num5c4 = (int)(num10c4 / pxcountc4);
-		int num6c4 = (int)(num11c4 / pxcountc4);
+		int num4c4 = this.GetAverageChannel(num9c4, pxcountc4, bitmap, cw1_, ch1_, cw22_, ch22_, 0);
+		int num5c4 = this.GetAverageChannel(num10c4, pxcountc4, bitmap, cw1_, ch1_, cw22_, ch22_, 1);
+		int num6c4 = this.GetAverageChannel(num11c4, pxcountc4, bitmap, cw1_, ch1_, cw22_, ch22_, 2);
 
-		int num4c11 = (int)(num9c11 / pxcountc11);
-		int num5c11 = (int)(num10c11 / pxcountc11);
-		int num6c11 = (int)(num11c11 / pxcountc11);
+		int num4c11 = this.GetAverageChannel(num9c11, pxcountc11, bitmap, 0, 0, cw1, ch1, 0);
+		int num5c11 = this.GetAverageChannel(num10c11, pxcountc11, bitmap, 0, 0, cw1, ch1, 1);
+		int num6c11 = this.GetAverageChannel(num11c11, pxcountc11, bitmap, 0, 0, cw1, ch1, 2);
 
-		int num4c22 = (int)(num9c22 / pxcountc22);
-		int num5c22 = (int)(num10c22 / pxcountc22);
-		int num6c22 = (int)(num11c22 / pxcountc22);
+		int num4c22 = this.GetAverageChannel(num9c22, pxcountc22, bitmap, cw1, 0, cw2, ch1, 0);
+		int num5c22 = this.GetAverageChannel(num10c22, pxcountc22, bitmap, cw1, 0, cw2, ch1, 1);
+		int num6c22 = this.GetAverageChannel(num11c22, pxcountc22, bitmap, cw1, 0, cw2, ch1, 2);
 
-		int num4c33 = (int)(num9c33 / pxcountc33);
-		int num5c33 = (int)(num10c33 / pxcountc33);
-		int num6c33 = (int)(num11c33 / pxcountc33);
+		int num4c33 = this.GetAverageChannel(num9c33, pxcountc33, bitmap, cw1 + cw2, 0, cw3, ch1, 0);
+		int num5c33 = this.GetAverageChannel(num10c33, pxcountc33, bitmap, cw1 + cw2, 0, cw3, ch1, 1);
+		int num6c33 = this.GetAverageChannel(num11c33, pxcountc33, bitmap, cw1 + cw2, 0, cw3, ch1, 2);
 
-		int num4c44 = (int)(num9c44 / pxcountc44);
-		int num5c44 = (int)(num10c44 / pxcountc44);
-		int num6c44 = (int)(num11c44 / pxcountc44);
+		int num4c44 = this.GetAverageChannel(num9c44, pxcountc44, bitmap, 0, ch1, cw1, ch2, 0);
+		int num5c44 = this.GetAverageChannel(num10c44, pxcountc44, bitmap, 0, ch1, cw1, ch2, 1);
+		int num6c44 = this.GetAverageChannel(num11c44, pxcountc44, bitmap, 0, ch1, cw1, ch2, 2);
 
-		int num4c55 = (int)(num9c55 / pxcountc55);
-		int num5c55 = (int)(num10c55 / pxcountc55);
-		int num6c55 = (int)(num11c55 / pxcountc55);
+		int num4c55 = this.GetAverageChannel(num9c55, pxcountc55, bitmap, cw1, ch1, cw2, ch2, 0);
+		int num5c55 = this.GetAverageChannel(num10c55, pxcountc55, bitmap, cw1, ch1, cw2, ch2, 1);
+		int num6c55 = this.GetAverageChannel(num11c55, pxcountc55, bitmap, cw1, ch1, cw2, ch2, 2);
 
-		int num4c66 = (int)(num9c66 / pxcountc66);
-		int num5c66 = (int)(num10c66 / pxcountc66);
-		int num6c66 = (int)(num11c66 / pxcountc66);
+		int num4c66 = this.GetAverageChannel(num9c66, pxcountc66, bitmap, cw1 + cw2, ch1, cw3, ch2, 0);
+		int num5c66 = this.GetAverageChannel(num10c66, pxcountc66, bitmap, cw1 + cw2, ch1, cw3, ch2, 1);
+		int num6c66 = this.GetAverageChannel(num11c66, pxcountc66, bitmap, cw1 + cw2, ch1, cw3, ch2, 2);
 
-		int num4c77 = (int)(num9c77 / pxcountc77);
-		int num5c77 = (int)(num10c77 / pxcountc77);
-		int num6c77 = (int)(num11c77 / pxcountc77);
+		int num4c77 = this.GetAverageChannel(num9c77, pxcountc77, bitmap, 0, ch1 + ch2, cw1, ch3, 0);
+		int num5c77 = this.GetAverageChannel(num10c77, pxcountc77, bitmap, 0, ch1 + ch2, cw1, ch3, 1);
+		int num6c77 = this.GetAverageChannel(num11c77, pxcountc77, bitmap, 0, ch1 + ch2, cw1, ch3, 2);
 
-		int num4c88 = (int)(num9c88 / pxcountc88);
-		int num5c88 = (int)(num10c88 / pxcountc88);
-		int num6c88 = (int)(num11c88 / pxcountc88);
+		int num4c88 = this.GetAverageChannel(num9c88, pxcountc88, bitmap, cw1, ch1 + ch2, cw2, ch3, 0);
+		int num5c88 = this.GetAverageChannel(num10c88, pxcountc88, bitmap, cw1, ch1 + ch2, cw2, ch3, 1);
+		int num6c88 = this.GetAverageChannel(num11c88, pxcountc88, bitmap, cw1, ch1 + ch2, cw2, ch3, 2);
 
-		int num4c99 = (int)(num9c99 / pxcountc99);
-		int num5c99 = (int)(num10c99 / pxcountc99);
-		int num6c99 = (int)(num11c99 / pxcountc99);
+		int num4c99 = this.GetAverageChannel(num9c99, pxcountc99, bitmap, cw1 + cw2, ch1 + ch2, cw3, ch3, 0);
+		int num5c99 = this.GetAverageChannel(num10c99, pxcountc99, bitmap, cw1 + cw2, ch1 + ch2, cw3, ch3, 1);
+		int num6c99 = this.GetAverageChannel(num11c99, pxcountc99, bitmap, cw1 + cw2, ch1 + ch2, cw3, ch3, 2);
 
 		// RGB averages must be stored before the Lab conversion. RGBtoLABinColorMetric writes only
 		// l, a and b into the ColorMetric it is given.
@@ -2114,6 +2114,28 @@ public class SourceMiniCell
 		colmetr.l = num4c1_lab_l;
 		colmetr.a = num4c1_lab_a;
 		colmetr.b = num4c1_lab_b;
+	}
+
+	/// <summary>
+	/// Average of one channel (0 = R, 1 = G, 2 = B) over the kept pixels. When no pixel of the
+	/// region was kept, the plain average of the whole region is used; an empty region gives 0.
+	/// </summary>
+	private int GetAverageChannel(double keptSum, int keptCount, Bitmap bitmap, int x0, int y0, int w, int h, int channel)
+	{
+		if (keptCount > 0)
+			return (int)(keptSum / keptCount);
+		if (w <= 0 || h <= 0)
+			return 0;
+		double sum = 0.0;
+		for (int x = x0; x < x0 + w; x++)
+		{
+			for (int y = y0; y < y0 + h; y++)
+			{
+				Color p = bitmap.GetPixel(x, y);
+				sum += channel == 0 ? p.R : (channel == 1 ? p.G : p.B);
+			}
+		}
+		return (int)(sum / ((double)w * h));
 	}
 
 	/// <summary>
