@@ -32,7 +32,7 @@ namespace oblaria
             picWidth1 = size_1_lvl * (intSizeOfMinimalBlockOfSource * Instance.size_ax);
             picHeight1 = size_1_lvl * (intSizeOfMinimalBlockOfSource * Instance.size_by);
             System.Drawing.Image rImg = new System.Drawing.Bitmap(picWidth1, picHeight1);
-            imgForPreview_Navigator = new System.Drawing.Bitmap(Instance.size_ax * intSizeOfBoxOfPreviewImageInPixels * size_1_lvl, intSizeOfMinimalBlockOfSource * Instance.size_by * intSizeOfBoxOfPreviewImageInPixels * size_1_lvl);
+            imgForPreview_Navigator = new System.Drawing.Bitmap(Instance.size_ax * intSizeOfBoxOfPreviewImageInPixels * size_1_lvl, Instance.size_by * intSizeOfBoxOfPreviewImageInPixels * size_1_lvl);
             using (System.Drawing.Graphics gr = System.Drawing.Graphics.FromImage(rImg))
             {
                 gr.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
