@@ -236,17 +236,17 @@ namespace oblaria
                                                         // The parent first-level block's cached PNGs are
                                                         // removed for every size prefix. Delete errors are
                                                         // swallowed, so a locked file simply stays.
-                                                        string strImageName256 = GetCurrentApplicationDataFolder_TEMP() + "\\128_devided_" + my_sso.id + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
+                                                        string strImageName256 = GetCurrentApplicationDataFolder_TEMP() + "\\128_devided_" + my_sso.id + "_" + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
 
-                                                        string strImageName128 = GetCurrentApplicationDataFolder_TEMP() + "\\64_devided_" + my_sso.id + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
+                                                        string strImageName128 = GetCurrentApplicationDataFolder_TEMP() + "\\64_devided_" + my_sso.id + "_" + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
 
-                                                        string strImageName64 = GetCurrentApplicationDataFolder_TEMP() + "\\32_devided_" + my_sso.id + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
+                                                        string strImageName64 = GetCurrentApplicationDataFolder_TEMP() + "\\32_devided_" + my_sso.id + "_" + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
 
-                                                        string strImageName32 = GetCurrentApplicationDataFolder_TEMP() + "\\16_devided_" + my_sso.id + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
+                                                        string strImageName32 = GetCurrentApplicationDataFolder_TEMP() + "\\16_devided_" + my_sso.id + "_" + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
 
-                                                        string strImageName16 = GetCurrentApplicationDataFolder_TEMP() + "\\8_devided_" + my_sso.id + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
+                                                        string strImageName16 = GetCurrentApplicationDataFolder_TEMP() + "\\8_devided_" + my_sso.id + "_" + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
 
-                                                        string strImageName8 = GetCurrentApplicationDataFolder_TEMP() + "\\4_devided_" + my_sso.id + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
+                                                        string strImageName8 = GetCurrentApplicationDataFolder_TEMP() + "\\4_devided_" + my_sso.id + "_" + my_sso.intXOfLevel + "x" + my_sso.intYOfLevel + ".png";
 
 
                                                         if (File.Exists(strImageName256))
