@@ -124,6 +124,16 @@ namespace oblaria.Tests
                 var panel1 = Get<Panel>(form, "panel1");
                 var panel3 = Get<Panel>(form, "panel3");
 
+                // Tile 11 in column 0 and tile 1 in column 10 read alike ("110") when the tile
+                // number and the column run together: each cell keeps a picture of its own.
+                Cell(form, 0, 2).newid = 11;
+                Cell(form, 10, 2).newid = 1;
+                using (Bitmap view = Shot(panel1))
+                {
+                    Near(TileColour(form, 11), view.GetPixel(8, 2 * 16 + 8));
+                    Near(TileColour(form, 1), view.GetPixel(10 * 16 + 8, 2 * 16 + 8));
+                }
+
                 // The largest zoom makes a first-level cell 128 pixels; the view is scrolled.
                 Get<Button>(form, "OutputViewZoomMax").PerformClick();
                 panel1.AutoScrollPosition = new Point(1000, 100);

@@ -95,6 +95,14 @@ namespace oblaria.Tests
                 Assert.Equal("0123abcd", cell.MD5);
                 Assert.Equal("1;2;3", cell.LabData);
                 Assert.NotEqual(Guid.Empty, cell.IdCARCI_Global);
+
+                // A batch that fails part-way (a row that is no file) is rolled back and leaves the
+                // library free for the import threads.
+                var batch = new ArrayList { new FileData(photo, "a.jpg", ".jpg", 1, profile), "b.jpg" };
+                Assert.Throws<InvalidCastException>(() => db.InsertIdFoldersAndFilesToQueue(batch, folder.IdFolders));
+                var queue = System.Threading.Tasks.Task.Run(() => db.GetQueueElementsArrayList().Count);
+                Assert.True(queue.Wait(5000), "the library stays locked");
+                Assert.Equal(0, queue.Result);
                 form.Close();
             });
         }
