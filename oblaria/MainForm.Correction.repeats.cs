@@ -1,4 +1,4 @@
-// Repeats of declarations from MainForm.6.cs whose twins in the other source folder are built.
+// Repeats of declarations from MainForm.Correction.cs whose twins in the other copy of the source are built.
 // Moved here unchanged; oblaria.csproj keeps *.repeats.cs out of the build (see README).
 namespace oblaria
 {
