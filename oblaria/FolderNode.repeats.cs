@@ -1,4 +1,4 @@
-// Repeats of declarations from MainForm.Launcher.cs whose twins in the other copy of the source are built.
+// Repeats of declarations from FolderNode.cs whose twins in the other copy of the source are built.
 // Moved here unchanged; oblaria.csproj keeps *.repeats.cs out of the build (see README).
 namespace oblaria
 {
