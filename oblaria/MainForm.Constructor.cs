@@ -177,7 +177,7 @@ namespace oblaria
 			this.intGlobalSummOfCash = 0;
 			this.id_of_selected_block_of_first_level = -1;
 			this.int_sizeOfPreviews = 70;
-			this.counter12345 = 1;
+			this.cellIdCounter = 1;
 			this.counter0_false = 0;
 			this.counter0_true = 0;
 			this.counter2_show = 0;

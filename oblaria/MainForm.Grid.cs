@@ -631,7 +631,7 @@ namespace oblaria
             AllSourceBlocks_dict.Clear();
 
 
-            Instance.counter12345 = 1;
+            Instance.cellIdCounter = 1;
 
             int dddd = 0;
 
@@ -688,10 +688,10 @@ namespace oblaria
                                     objSourceMiniCell1.src_global_x = x;
                                     objSourceMiniCell1.src_global_y = y;
                                     objSourceMiniCell1.minimumwidth = Math.Min(this.size_of_block_1stLevel, this.size_of_block_1stLevel);
-                                    objSourceMiniCell1.id = Instance.counter12345;
+                                    objSourceMiniCell1.id = Instance.cellIdCounter;
                                      //block level with x end
 
-                                    objSourceMiniCell1.CreateObjects(Instance.counter12345, 0);//creation of level one
+                                    objSourceMiniCell1.CreateObjects(Instance.cellIdCounter, 0);//creation of level one
 
                                     // The block bitmap is disposed right after the cell is
                                     // created, so it cannot be used through this instance

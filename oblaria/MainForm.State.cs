@@ -211,7 +211,7 @@ namespace oblaria
 
         #region Первый большой запуск
         public int int_sizeOfPreviews = 70;
-        public int counter12345 = 1;
+        public int cellIdCounter = 1;
         #endregion
 
         public Dictionary<int, SourceMiniCell> AllSourceBlocks_dict = new Dictionary<int, SourceMiniCell>();

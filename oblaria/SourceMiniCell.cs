@@ -230,15 +230,15 @@ namespace oblaria
             // them.
             if (level > 1)
             {
-                MainForm.Instance.counter12345++;
-                this.id = MainForm.Instance.counter12345;
+                MainForm.Instance.cellIdCounter++;
+                this.id = MainForm.Instance.cellIdCounter;
                 this.fatherid = fatherid_;
                 this.first_level_father_id = first_level_father_id_;
             }
             else
             {
-                MainForm.Instance.counter12345++;
-                this.id = MainForm.Instance.counter12345;
+                MainForm.Instance.cellIdCounter++;
+                this.id = MainForm.Instance.cellIdCounter;
                 // A first-level cell is its own first_level_father_id.
                 this.first_level_father_id = this.id;
                 this.fatherid = fatherid_;
