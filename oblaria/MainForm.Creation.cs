@@ -169,7 +169,7 @@ namespace oblaria
 						}
 					}
 
-			// An empty tile list gives an empty result. method_b8 reads element 0, so it needs at
+			// An empty tile list gives an empty result. MatchCellsOfList8 reads element 0, so it needs at
 			// least one tile.
 			return arrayWithNumbersOfBestImages;
 		}

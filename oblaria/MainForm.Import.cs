@@ -969,10 +969,10 @@ namespace oblaria
             // preview scrolls over 800x640 pixels. The background fill and the navigator image use
             // the same factor, so changing it in one place only would misalign the grid.
             int factor = SourceZoomFactor * (int)Math.Pow(2, intLevels - 1);
-            var TEMPD2 = new Size(size_ax * factor,
+            var navigatorSize = new Size(size_ax * factor,
                 size_by * factor);
-            panel2.AutoScrollMargin = TEMPD2;
-            panel2.AutoScrollMinSize = TEMPD2;
+            panel2.AutoScrollMargin = navigatorSize;
+            panel2.AutoScrollMinSize = navigatorSize;
 
             e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255,
                                                                    255,

@@ -9,11 +9,11 @@ namespace oblaria
   public partial class MainForm : System.Windows.Forms.Form
   {
 	 /// <summary>
-	 /// method_b1 to method_b8 share the same body and differ only in which list arN they drain and
-	 /// which boolFRunning_N they clear. Each cell in ar1 gets its best-matching tile recorded on
-	 /// its SCellSimpleObj2 entry.
+	 /// MatchCellsOfList1 to MatchCellsOfList8 share the same body and differ only in which list
+	 /// arN they drain and which boolFRunning_N they clear. Each cell in ar1 gets its best-matching
+	 /// tile recorded on its SCellSimpleObj2 entry.
 	 /// </summary>
-	 public void method_b1()
+	 public void MatchCellsOfList1()
 	 {
 		for ( int i = 0; i < ar1.Count; i++ )
 		{
@@ -59,9 +59,9 @@ namespace oblaria
 	 }
 
 	 /// <summary>
-	 /// Same steps as method_b1, for ar2 and boolFRunning_2.
+	 /// Same steps as MatchCellsOfList1, for ar2 and boolFRunning_2.
 	 /// </summary>
-	 public void method_b2()
+	 public void MatchCellsOfList2()
 	 {
 		for ( int i = 0; i < ar2.Count; i++ )
 		{
@@ -94,9 +94,9 @@ namespace oblaria
 	 }
 
 	 /// <summary>
-	 /// Same steps as method_b1, for ar3 and boolFRunning_3.
+	 /// Same steps as MatchCellsOfList1, for ar3 and boolFRunning_3.
 	 /// </summary>
-	 public void method_b3()
+	 public void MatchCellsOfList3()
 	 {
 		for ( int i = 0; i < ar3.Count; i++ )
 		{
@@ -129,9 +129,9 @@ namespace oblaria
 	 }
 
 	 /// <summary>
-	 /// Same steps as method_b1, for ar4 and boolFRunning_4.
+	 /// Same steps as MatchCellsOfList1, for ar4 and boolFRunning_4.
 	 /// </summary>
-	 public void method_b4()
+	 public void MatchCellsOfList4()
 	 {
 		for ( int i = 0; i < ar4.Count; i++ )
 		{
@@ -164,9 +164,9 @@ namespace oblaria
 	 }
 
 	 /// <summary>
-	 /// Same steps as method_b1, for ar5 and boolFRunning_5.
+	 /// Same steps as MatchCellsOfList1, for ar5 and boolFRunning_5.
 	 /// </summary>
-	 public void method_b5()
+	 public void MatchCellsOfList5()
 	 {
 		for ( int i = 0; i < ar5.Count; i++ )
 		{
@@ -199,9 +199,9 @@ namespace oblaria
 	 }
 
 	 /// <summary>
-	 /// Same steps as method_b1, for ar6 and boolFRunning_6.
+	 /// Same steps as MatchCellsOfList1, for ar6 and boolFRunning_6.
 	 /// </summary>
-	 public void method_b6()
+	 public void MatchCellsOfList6()
 	 {
 		for ( int i = 0; i < ar6.Count; i++ )
 		{
@@ -234,9 +234,9 @@ namespace oblaria
 	 }
 
 	 /// <summary>
-	 /// Same steps as method_b1, for ar7 and boolFRunning_7.
+	 /// Same steps as MatchCellsOfList1, for ar7 and boolFRunning_7.
 	 /// </summary>
-	 public void method_b7()
+	 public void MatchCellsOfList7()
 	 {
 		for ( int i = 0; i < ar7.Count; i++ )
 		{
@@ -269,9 +269,9 @@ namespace oblaria
 	 }
 
 	 /// <summary>
-	 /// Same steps as method_b1, for ar8 and boolFRunning_8.
+	 /// Same steps as MatchCellsOfList1, for ar8 and boolFRunning_8.
 	 /// </summary>
-	 public void method_b8()
+	 public void MatchCellsOfList8()
 	 {
 		for ( int i = 0; i < ar8.Count; i++ )
 		{

@@ -705,7 +705,7 @@ namespace oblaria
                     {
                         boolFRunning_1 = true;
                         int_forstatus_N_stackForNewAddedFiles2 = 1;
-                        thr_1 = new Thread(new ThreadStart(method_b1));
+                        thr_1 = new Thread(new ThreadStart(MatchCellsOfList1));
                         thr_1.IsBackground = true;
                         thr_1.Priority = ThreadPriority.Normal;
                         thr_1.Start();
@@ -718,7 +718,7 @@ namespace oblaria
                     {
                         boolFRunning_2 = true;
                         int_forstatus_N_stackForNewAddedFiles2 = 1;
-                        thr_2 = new Thread(new ThreadStart(method_b2));
+                        thr_2 = new Thread(new ThreadStart(MatchCellsOfList2));
                         thr_2.IsBackground = true;
                         thr_2.Priority = ThreadPriority.Normal;
                         thr_2.Start();
@@ -731,7 +731,7 @@ namespace oblaria
                     {
                         boolFRunning_3 = true;
                         int_forstatus_N_stackForNewAddedFiles2 = 1;
-                        thr_3 = new Thread(new ThreadStart(method_b3));
+                        thr_3 = new Thread(new ThreadStart(MatchCellsOfList3));
                         thr_3.IsBackground = true;
                         thr_3.Priority = ThreadPriority.Normal;
                         thr_3.Start();
@@ -744,7 +744,7 @@ namespace oblaria
                     {
                         boolFRunning_4 = true;
                         int_forstatus_N_stackForNewAddedFiles2 = 1;
-                        thr_4 = new Thread(new ThreadStart(method_b4));
+                        thr_4 = new Thread(new ThreadStart(MatchCellsOfList4));
                         thr_4.IsBackground = true;
                         thr_4.Priority = ThreadPriority.Normal;
                         thr_4.Start();
@@ -757,7 +757,7 @@ namespace oblaria
                     {
                         boolFRunning_5 = true;
                         int_forstatus_N_stackForNewAddedFiles2 = 1;
-                        thr_5 = new Thread(new ThreadStart(method_b5));
+                        thr_5 = new Thread(new ThreadStart(MatchCellsOfList5));
                         thr_5.IsBackground = true;
                         thr_5.Priority = ThreadPriority.Normal;
                         thr_5.Start();
@@ -770,7 +770,7 @@ namespace oblaria
                     {
                         boolFRunning_6 = true;
                         int_forstatus_N_stackForNewAddedFiles2 = 1;
-                        thr_6 = new Thread(new ThreadStart(method_b6));
+                        thr_6 = new Thread(new ThreadStart(MatchCellsOfList6));
                         thr_6.IsBackground = true;
                         thr_6.Priority = ThreadPriority.Normal;
                         thr_6.Start();
@@ -783,7 +783,7 @@ namespace oblaria
                     {
                         boolFRunning_7 = true;
                         int_forstatus_N_stackForNewAddedFiles2 = 1;
-                        thr_7 = new Thread(new ThreadStart(method_b7));
+                        thr_7 = new Thread(new ThreadStart(MatchCellsOfList7));
                         thr_7.IsBackground = true;
                         thr_7.Priority = ThreadPriority.Normal;
                         thr_7.Start();
@@ -796,7 +796,7 @@ namespace oblaria
                     {
                         boolFRunning_8 = true;
                         int_forstatus_N_stackForNewAddedFiles2 = 1;
-                        thr_8 = new Thread(new ThreadStart(method_b8));
+                        thr_8 = new Thread(new ThreadStart(MatchCellsOfList8));
                         thr_8.IsBackground = true;
                         thr_8.Priority = ThreadPriority.Normal;
                         thr_8.Start();
