@@ -332,8 +332,7 @@ namespace oblaria
 
         public void AddFolderWithImagesToDatabase(FolderNode fn, string folderName)
         {
-            ArrayList arrayListOfFiles = new ArrayList();
-            arrayListOfFiles = GetAllFilesFromFolder(folderName, allSuportedExtensions, false);
+            ArrayList arrayListOfFiles = GetAllFilesFromFolder(folderName, allSuportedExtensions, false);
 
 
             if (arrayListOfFiles.Count > 0)

@@ -289,7 +289,6 @@ namespace oblaria
             {
                 string str2 = GetCurrentApplicationDataFolder_SAVE() + "\\output_temp.xml";
                 System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
-                xmlDocument = new System.Xml.XmlDocument();
                 System.Xml.XmlElement newChild = xmlDocument.CreateElement("root");
                 System.Xml.XmlElement xmlElement2 = xmlDocument.CreateElement("data");
                 xmlElement2.SetAttribute("v", "1.0");

@@ -228,7 +228,6 @@ namespace oblaria
 			{
 				ZoomValueItem zvi;
 				
-				zvi = new ZoomValueItem();
 				zvi = (ZoomValueItem)ZoomValueStrings[i];
 
 				// Strict less-than keeps the earlier entry on a tie. A factor 999 or more away

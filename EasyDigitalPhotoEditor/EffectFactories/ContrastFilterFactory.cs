@@ -16,7 +16,6 @@ namespace EasyDigitalPhotoEditor.EffectFactories
     int[] m_LUT = new int[256];
     public ContrastFilterFactory(int bright)
     {
-      intMaxValue = intMaxValue;
       m_nLevel = bright;
       for (int i = 0; i <= 255; i++)
       {
