@@ -829,7 +829,7 @@ namespace oblaria
 
                 try
                 {
-                    Process.Start("xdg-open", Instance.GetSubStringForAffilates(@"http://www.vendor.example/product/download/product-setup.exe" + Instance.GetSpecialSubstring("")));
+                    Process.Start("xdg-open", Instance.GetSubStringForAffilates(@"https://www.vendor.example/product/download/product-setup.exe" + Instance.GetSpecialSubstring("")));
                     runok = true;
                 }
                 catch

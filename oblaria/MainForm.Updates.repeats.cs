@@ -477,7 +477,7 @@ partial class MainForm
 				}
 				catch { }
 				try {
-					Process.Start(Instance.GetSubStringForAffilates("http://www.evlalin.com.example/EvlalinPhotoCollageMaker/download/EvlalinPhotoCollageMaker-Setup.exe" + Instance.GetSpecialSubstring("")));
+					Process.Start(Instance.GetSubStringForAffilates("https://www.evlalin.com.example/EvlalinPhotoCollageMaker/download/EvlalinPhotoCollageMaker-Setup.exe" + Instance.GetSpecialSubstring("")));
 					everything_ok = true;
 				}
 				catch { }

@@ -133,6 +133,13 @@ namespace oblaria.Tests
                     {
                         Assert.Contains(lines, l => l.StartsWith("http://www.photocollage-com.example/collagemaker/" + page));
                     }
+                    // An accepted update hands on the product page and the installer, the
+                    // installer over https, and the program closes.
+                    Harness.AnswerNext<UpdateForm>(null, DialogResult.OK);
+                    Click(form, "toolStripMenuItem8");
+                    Assert.True(Harness.PumpUntil(() => File.ReadAllLines(opened).Length == 7));
+                    Assert.Contains(File.ReadAllLines(opened), l => l.StartsWith("https://www.vendor.example/product/download/product-setup.exe?V"));
+                    Assert.False(form.Visible);
                     form.Close();
                 });
             }
