@@ -41,6 +41,9 @@ partial class MainForm
 					
 				ar8.Clear();
 				boolFRunning_8=false;
+				// A full fence: the cleared flag is seen by the other workers before their flags are read,
+				// so when the last two finish together, at least one of them sees both flags cleared.
+				System.Threading.Thread.MemoryBarrier();
 				// Each of the eight workers clears its own flag when it finishes. Whichever
 				// finishes last sees all eight false and raises the shared finish flag. The
 				// operands are plain bools, so the non-short-circuit & gives the same result as

@@ -40,6 +40,9 @@ namespace oblaria
 		// The flag is cleared even when ar1 was empty, so a worker with no cells still counts as
 		// finished.
 		boolFRunning_1 = false;
+		// A full fence: the cleared flag is seen by the other workers before their flags are read,
+		// so when the last two finish together, at least one of them sees both flags cleared.
+		System.Threading.Thread.MemoryBarrier();
 		// The single & evaluates all eight operands. Only a worker that sees all eight flags false
 		// sets the finish flag, and nothing here resets it to false.
 		if (
@@ -77,6 +80,7 @@ namespace oblaria
 		}
 		ar2.Clear();
 		boolFRunning_2 = false;
+		System.Threading.Thread.MemoryBarrier();
 		if (
 		  ( boolFRunning_1 == false ) &
 		  ( boolFRunning_2 == false ) &
@@ -112,6 +116,7 @@ namespace oblaria
 		}
 		ar3.Clear();
 		boolFRunning_3 = false;
+		System.Threading.Thread.MemoryBarrier();
 		if (
 		  ( boolFRunning_1 == false ) &
 		  ( boolFRunning_2 == false ) &
@@ -147,6 +152,7 @@ namespace oblaria
 		}
 		ar4.Clear();
 		boolFRunning_4 = false;
+		System.Threading.Thread.MemoryBarrier();
 		if (
 		  ( boolFRunning_1 == false ) &
 		  ( boolFRunning_2 == false ) &
@@ -182,6 +188,7 @@ namespace oblaria
 		}
 		ar5.Clear();
 		boolFRunning_5 = false;
+		System.Threading.Thread.MemoryBarrier();
 		if (
 		  ( boolFRunning_1 == false ) &
 		  ( boolFRunning_2 == false ) &
@@ -217,6 +224,7 @@ namespace oblaria
 		}
 		ar6.Clear();
 		boolFRunning_6 = false;
+		System.Threading.Thread.MemoryBarrier();
 		if (
 		  ( boolFRunning_1 == false ) &
 		  ( boolFRunning_2 == false ) &
@@ -252,6 +260,7 @@ namespace oblaria
 		}
 		ar7.Clear();
 		boolFRunning_7 = false;
+		System.Threading.Thread.MemoryBarrier();
 		if (
 		  ( boolFRunning_1 == false ) &
 		  ( boolFRunning_2 == false ) &
@@ -287,6 +296,7 @@ namespace oblaria
 		}
 		ar8.Clear();
 		boolFRunning_8 = false;
+		System.Threading.Thread.MemoryBarrier();
 		if (
 		  ( boolFRunning_1 == false ) &
 		  ( boolFRunning_2 == false ) &

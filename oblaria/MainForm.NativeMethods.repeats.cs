@@ -490,6 +490,9 @@ partial class MainForm
             //Установка  статуса,  что это завершилось          
 
             boolFRunning_1 = false;
+            // A full fence: the cleared flag is seen by the other workers before their flags are read,
+            // so when the last two finish together, at least one of them sees both flags cleared.
+            System.Threading.Thread.MemoryBarrier();
             // The own flag is cleared first, so this worker counts itself as stopped. In the other
             // order, the last worker to finish would see its own flag still set and never raise
             // the finish flag. The non-short-circuit & reads all eight flags, with the same result
@@ -528,6 +531,7 @@ partial class MainForm
 
             // Must be cleared before the check below, for the same reason as in method_b1.
             boolFRunning_2 = false;
+            System.Threading.Thread.MemoryBarrier();
 
             if (((((((!boolFRunning_1 & !boolFRunning_2) & !boolFRunning_3)
                 & !boolFRunning_4) & !boolFRunning_5) & !boolFRunning_6) & !boolFRunning_7) & !boolFRunning_8)
@@ -562,6 +566,7 @@ partial class MainForm
             ar3.Clear();
             //Установка  статуса,  что это завершилось
             boolFRunning_3 = false;
+            System.Threading.Thread.MemoryBarrier();
             if (((((((!boolFRunning_1 & !boolFRunning_2) & !boolFRunning_3)
                 & !boolFRunning_4) & !boolFRunning_5) & !boolFRunning_6) & !boolFRunning_7) & !boolFRunning_8)
             {
@@ -595,6 +600,7 @@ partial class MainForm
             //Установка  статуса,  что это завершилось
 
             boolFRunning_4 = false;
+            System.Threading.Thread.MemoryBarrier();
 
             if (((((((!boolFRunning_1 & !boolFRunning_2) & !boolFRunning_3)
                 & !boolFRunning_4) & !boolFRunning_5) & !boolFRunning_6) & !boolFRunning_7) & !boolFRunning_8)
@@ -629,6 +635,7 @@ partial class MainForm
             //Установка  статуса,  что это завершилось
 
             boolFRunning_5 = false;
+            System.Threading.Thread.MemoryBarrier();
             if (((((((!boolFRunning_1 & !boolFRunning_2) & !boolFRunning_3)
                 & !boolFRunning_4) & !boolFRunning_5) & !boolFRunning_6) & !boolFRunning_7) & !boolFRunning_8)
             {
@@ -662,6 +669,7 @@ partial class MainForm
             //Установка  статуса,  что это завершилось
 
             boolFRunning_6 = false;
+            System.Threading.Thread.MemoryBarrier();
 
             if (((((((!boolFRunning_1 & !boolFRunning_2) & !boolFRunning_3)
                 & !boolFRunning_4) & !boolFRunning_5) & !boolFRunning_6) & !boolFRunning_7) & !boolFRunning_8)
@@ -696,6 +704,7 @@ partial class MainForm
             //Установка  статуса,  что это завершилось
 
             boolFRunning_7 = false;
+            System.Threading.Thread.MemoryBarrier();
 
             if (((((((!boolFRunning_1 & !boolFRunning_2) & !boolFRunning_3)
                 & !boolFRunning_4) & !boolFRunning_5) & !boolFRunning_6) & !boolFRunning_7) & !boolFRunning_8)
