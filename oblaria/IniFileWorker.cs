@@ -49,17 +49,17 @@ namespace oblaria
     }
 
     /// <summary>
-    /// When the file does not exist, both path and filename stay null, and ReadValue then returns
-    /// an empty string.
+    /// When the file does not exist, filename stays null, and ReadValue then returns an empty
+    /// string; path is set all the same, so IniWriteValue makes the file.
     /// </summary>
     public IniFileWorker(string filename)
 
     {
+      path = Path.GetFullPath(filename);
       if (!File.Exists(filename))
         return;
       else
       {
-        path = Path.GetFullPath(filename);
         // Store the full pathname of the INI file
         this.filename = filename;
       }

@@ -45,6 +45,11 @@ namespace oblaria.Tests
                 Assert.Equal(other, form.strBaseFolderOther);
                 Assert.Equal(other, form.global_strLastSelectedFolderForExport);
                 form.Close();
+
+                // A settings file not made yet is made by the first value written to it.
+                string fresh = ParamsFile("New.ini");
+                new IniFileWorker(fresh).IniWriteValue("Options", "intTypeOfColorization", "2");
+                Assert.Equal("2", new IniFileWorker(fresh).ReadValue("Options", "intTypeOfColorization"));
             });
         }
 
