@@ -40,6 +40,8 @@ namespace oblaria
                     bBroken = true;
                 }
             }
+            // The variants keep only the values read from the picture, so the cache file is let go.
+            b.Dispose();
 
             if (!bBroken)
             {
