@@ -898,7 +898,7 @@ namespace oblaria
 
                         int px = (blockwidht - ksi * 3) / ksi;
 
-                        Size dim_1 = new Size(ksi * px + 6, (ssimpleobj2.array.Length / ksi) * (3 + px));
+                        Size dim_1 = new Size(ksi * px + 6, ((ssimpleobj2.array.Length + ksi - 1) / ksi) * (3 + px));
 
                         panel3.AutoScrollMargin = dim_1;
                         panel3.AutoScrollMinSize = dim_1;

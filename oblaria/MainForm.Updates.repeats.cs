@@ -528,7 +528,7 @@ partial class MainForm
 					if (image_num_in_line1 < 1) image_num_in_line1 = 1;
 					int int_cell_preview_size1 = (int1 - image_num_in_line1 * 3) / image_num_in_line1;
 
-					Size s1 = new Size(image_num_in_line1 * int_cell_preview_size1 + 6, (sc1.array.Length / image_num_in_line1) * (3 + int_cell_preview_size1));
+					Size s1 = new Size(image_num_in_line1 * int_cell_preview_size1 + 6, ((sc1.array.Length + image_num_in_line1 - 1) / image_num_in_line1) * (3 + int_cell_preview_size1));
 
 					panel3.AutoScrollMargin = s1;
 					panel3.AutoScrollMinSize = s1;

@@ -149,6 +149,10 @@ namespace oblaria.Tests
                 int k = Array.FindIndex(cell.array, id => TileColour(form, id).B > 100 || TileColour(form, id).G > 100);
                 int width = panel3.Width - 17 - 6, columns = width / ((int)Harness.Get(form, "int_sizeOfPreviews") + 3);
                 int box = (width - columns * 3) / columns;
+                // The scroll height takes in the last row of candidates, full or not.
+                Shot(panel3).Dispose();
+                Assert.True(cell.array.Length % columns != 0 && panel3.AutoScrollMinSize.Height >= (cell.array.Length + columns - 1) / columns * (box + 3),
+                    cell.array.Length + " candidates in rows of " + columns + ": " + panel3.AutoScrollMinSize);
                 MouseDown(panel3, 3 + box * (k % columns) + box / 2, (k / columns) * (box + 3) + 3 + box / 2);
                 Assert.Equal(cell.array[k], cell.newid);
                 using (Bitmap view = Shot(panel1))
